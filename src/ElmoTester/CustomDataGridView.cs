@@ -1,0 +1,15 @@
+using System.Xml.Serialization;
+using System.Windows.Forms;
+
+namespace AlraDex.ElmoTester
+{
+    /// <summary>
+    /// Subclass of DataGridView with no overrides, so it behaves like the base grid.
+    /// </summary>
+    class CustomDataGridView : DataGridView
+    {
+        public CustomDataGridView() : base()
+        {
+        }
+    }
+}
