@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AlraDex.Tests
+{
+    /// <summary>
+    ///   Drives forms as a user would: calls their private handlers, answers their message boxes.
+    /// </summary>
+    public static class Ui
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        /// <summary>
+        ///   Calls a handler by name, as a click would.
+        /// </summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            var type = target as Type ?? target.GetType();
+            var m = type.GetMethods(Any).First(x => x.Name == method && x.GetParameters().Length == (args.Length == 0 && x.GetParameters().Length == 2 ? 2 : args.Length));
+            try {
+                return m.Invoke(target is Type ? null : target, args.Length == 0 && m.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
+            }
+            catch (TargetInvocationException ex) {
+                throw ex.InnerException;
+            }
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            for (var type = target.GetType(); type != null; type = type.BaseType) {
+                var f = type.GetField(field, Any);
+                if (f != null) { return (T)f.GetValue(target); }
+                var p = type.GetProperty(field, Any);
+                if (p != null) { return (T)p.GetValue(target); }
+            }
+            throw new MissingMemberException(target.GetType().Name, field);
+        }
+
+        /// <summary>
+        ///   Runs the action and closes each message box that it shows; returns their texts, joined.
+        /// </summary>
+        public static string AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        {
+            string texts = "";
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) {
+                    texts += box.GetType().GetField("msgbox_text", Any)?.GetValue(box) + "\n";
+                    box.DialogResult = answer;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try {
+                action();
+            }
+            finally {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        /// <summary>
+        ///   Lets the form's timers and posted calls run for a while.
+        /// </summary>
+        public static void Pump(int milliseconds)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end) {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+    }
+}
