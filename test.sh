@@ -15,7 +15,7 @@ fi
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 export HOME=$(mktemp -d)
 out=$(mktemp)
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$out"
+xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/stubs/serial/ptyshim.so" mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -parallel none "$@" 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 summary=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" "$out" | tail -n 1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
