@@ -1,10 +1,10 @@
-using TalviRenForms;
+using PWLibForms;
 using System;
 using System.Windows.Forms;
 
 namespace AlraDex.ElmoTester
 {
-    public partial class ElmoEthernetConnectionForm : TalviRen.Forms.SingleInstanceForm
+    public partial class ElmoEthernetConnectionForm : PWLib.Forms.SingleInstanceForm
     {
         public ElmoEthernetConnectionForm()
         {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace PWLib
 {
-    public static class StringUtil
+    public static partial class StringUtil
     {
         public static string Multiline(IEnumerable<string> lines)
         {
