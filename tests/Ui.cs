@@ -67,6 +67,48 @@ namespace AlraDex.Tests
         }
 
         /// <summary>
+        ///   Runs the action and answers the first dialog of type T that it opens.
+        /// </summary>
+        public static void Answer<T>(Action action, Action<T> answer) where T : Form
+        {
+            bool answered = false;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null || answered) { return; }
+                answered = true;
+                answer(dialog);
+            };
+            timer.Start();
+            try {
+                action();
+            }
+            finally {
+                timer.Stop();
+                timer.Dispose();
+            }
+            Assert.True(answered, "no " + typeof(T).Name + " was shown");
+        }
+
+        /// <summary>
+        ///   Types the values into an input dialog's boxes, in order, and presses OK.
+        /// </summary>
+        public static void Type(Form dialog, params object[] values)
+        {
+            var boxes = AllControls(dialog).OfType<TextBox>().ToList();
+            for (int i = 0; i < values.Length; i++) { boxes[i].Text = Convert.ToString(values[i], System.Globalization.CultureInfo.InvariantCulture); }
+            ((Button)dialog.AcceptButton).PerformClick();
+        }
+
+        public static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls) {
+                yield return child;
+                foreach (var grandChild in AllControls(child)) { yield return grandChild; }
+            }
+        }
+
+        /// <summary>
         ///   Lets the form's timers and posted calls run for a while.
         /// </summary>
         public static void Pump(int milliseconds)

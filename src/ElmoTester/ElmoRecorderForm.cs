@@ -169,6 +169,7 @@ namespace AlraDex.ElmoTester {
                     Value= yVal
                 });
             }
+            _spectrumForm.AddSamples(samples);
             _spectrumForm.Plot();
             // Value2 is hidden by default and shown only when a second response exists, so a
             // single-value recording does not leave a stale curve.

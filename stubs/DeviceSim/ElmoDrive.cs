@@ -14,7 +14,7 @@ using System.Globalization;
 
 namespace DeviceSim
 {
-    public class ElmoDrive
+    public partial class ElmoDrive
     {
         public const int ErrorUnknownCommand = 2;
         public const int ErrorBadSyntax = 3;
@@ -29,7 +29,7 @@ namespace DeviceSim
 
         // Motion state, in counts.
         private double _cmdPos, _cmdVel, _actPos, _actVel;
-        private enum Motion { Idle, Jog, PointToPoint, Stopping }
+        private enum Motion { Idle, Jog, PointToPoint, Stopping, Sine }
         private Motion _motion = Motion.Idle;
         private bool _lastSetWasJog;
 
@@ -60,11 +60,6 @@ namespace DeviceSim
         public int Axis { get; }
 
         public double CountsPerRev => Get("CA[18]");
-
-        /// <summary>
-        ///   Called at every step of the motion model, with the time in seconds.
-        /// </summary>
-        public event Action<double> Stepped;
 
         /// <summary>
         ///   Runs one command and returns its reply: the value, "" or "?code".
@@ -107,6 +102,9 @@ namespace DeviceSim
                 return "";
             }
 
+            string recorderReply = RecorderQuery(Normalize(command));
+            if (recorderReply != null) { return recorderReply; }
+
             switch (command.ToUpperInvariant()) {
                 case "BG":
                     Begin();
@@ -116,11 +114,13 @@ namespace DeviceSim
                     return "";
                 case "KL":
                     _values["UserProgramRunning"] = 0;
+                    if (_motion == Motion.Sine) { _motion = Motion.Stopping; }
                     return "";
                 case "SV":
                     return "";
             }
             if (command.StartsWith("XQ##", StringComparison.OrdinalIgnoreCase)) {
+                if (command.Equals("XQ##sine", StringComparison.OrdinalIgnoreCase)) { StartSine(); }
                 _values["UserProgramRunning"] = 1;
                 return "";
             }
@@ -215,6 +215,9 @@ namespace DeviceSim
                     return;
                 case "SR": case "VR": case "VX": case "PE": case "SO": case "IQ":
                     throw new DriveError(ErrorBadSyntax);
+                case "RR":
+                    StartRecorder(value);
+                    return;
             }
             if (name.Length == 0 || !char.IsLetter(name[0])) { throw new DriveError(ErrorBadSyntax); }
             if (name.StartsWith("OB[")) {
@@ -232,17 +235,22 @@ namespace DeviceSim
         }
 
         /// <summary>
-        ///   Steps the motion model in 1 ms steps up to now.
+        ///   The control cycle: TS microseconds (the recorder samples in whole cycles).
+        /// </summary>
+        private double CycleSeconds => Math.Max(20, Math.Min(1000, Get0("TS"))) * 1e-6;
+
+        /// <summary>
+        ///   Steps the motion model, one control cycle at a time, up to now.
         /// </summary>
         private void Update()
         {
             double now = _clock.Elapsed.TotalSeconds;
             if (now - _lastUpdateSec > 10) { _lastUpdateSec = now - 10; }
-            const double dt = 0.001;
+            double dt = CycleSeconds;
             while (_lastUpdateSec + dt <= now) {
                 _lastUpdateSec += dt;
                 Step(dt);
-                Stepped?.Invoke(_lastUpdateSec);
+                RecorderStep();
             }
         }
 
@@ -259,6 +267,12 @@ namespace DeviceSim
                         _cmdVel = Approach(_cmdVel, 0, Math.Max(1, Get0("SD")) * dt);
                         if (_cmdVel == 0) { _motion = Motion.Idle; }
                         break;
+                    case Motion.Sine:
+                        double w = 2 * Math.PI * Get0("UF[2]"), t = _lastUpdateSec - _sineStartSec;
+                        double target = _sineCenter + Get0("UF[1]") * Math.Sin(w * t);
+                        _cmdPos = target;
+                        _cmdVel = Get0("UF[1]") * w * Math.Cos(w * t);
+                        break;
                     case Motion.PointToPoint:
                         double togo = Get0("PA") - _cmdPos;
                         double speed = Math.Min(Math.Abs(Get0("SP")), Math.Sqrt(2 * decel * Math.Abs(togo)));
@@ -270,7 +284,7 @@ namespace DeviceSim
                         }
                         break;
                 }
-                _cmdPos += _cmdVel * dt;
+                if (_motion != Motion.Sine) { _cmdPos += _cmdVel * dt; }
             }
             else {
                 _cmdPos = _actPos;
@@ -278,6 +292,19 @@ namespace DeviceSim
             double before = _actPos;
             _actPos += (_cmdPos - _actPos) * (1 - Math.Exp(-2 * Math.PI * LoopBandwidthHz * dt));
             _actVel = (_actPos - before) / dt;
+        }
+
+        private double _sineCenter, _sineStartSec;
+
+        /// <summary>
+        ///   The user program's sine: the position command moves UF[1] counts either way of where it is, at UF[2] Hz.
+        /// </summary>
+        private void StartSine()
+        {
+            if (Get0("MO") == 0) { throw new DriveError(ErrorMotorMustBeOn); }
+            _sineCenter = _cmdPos;
+            _sineStartSec = _lastUpdateSec;
+            _motion = Motion.Sine;
         }
 
         private static double Approach(double value, double target, double step)

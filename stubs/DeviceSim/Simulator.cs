@@ -55,7 +55,7 @@ namespace DeviceSim
             int n;
             while ((n = stream.Read(buffer, 0, buffer.Length)) > 0) {
                 pending.Append(Encoding.ASCII.GetString(buffer, 0, n));
-                string replies = ElmoReplies(drive, pending);
+                string replies = string.Concat(ElmoReplies(drive, pending));
                 if (replies.Length > 0) {
                     byte[] bytes = Encoding.ASCII.GetBytes(replies);
                     stream.Write(bytes, 0, bytes.Length);
@@ -64,11 +64,11 @@ namespace DeviceSim
         }
 
         /// <summary>
-        ///   Runs each complete command in the buffer, leaving an incomplete one there; returns the echoes and replies.
+        ///   Runs each complete command in the buffer, leaving an incomplete one there; returns each one's echo and reply.
         /// </summary>
-        public static string ElmoReplies(ElmoDrive drive, StringBuilder pending)
+        public static List<string> ElmoReplies(ElmoDrive drive, StringBuilder pending)
         {
-            var replies = new StringBuilder();
+            var replies = new List<string>();
             string text = pending.ToString();
             int start = 0;
             for (int i = 0; i < text.Length; i++) {
@@ -76,10 +76,10 @@ namespace DeviceSim
                 string command = text.Substring(start, i - start).Trim();
                 start = i + 1;
                 if (command.Length == 0) { continue; }
-                replies.Append(command).Append(';').Append(drive.Execute(command)).Append(';');
+                replies.Add(command + ";" + drive.Execute(command) + ";");
             }
             pending.Remove(0, start);
-            return replies.ToString();
+            return replies;
         }
 
         private void Keep(IDisposable listener)
@@ -107,7 +107,10 @@ namespace DeviceSim
             return ((IPEndPoint)listener.LocalEndpoint).Port;
         }
 
-        private int ServeUdp(int port, Func<string, string> answer)
+        /// <summary>
+        ///   Answers each datagram with a datagram for each reply.
+        /// </summary>
+        private int ServeUdp(int port, Func<string, List<string>> answer)
         {
             var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
             Keep(udp);
@@ -115,8 +118,10 @@ namespace DeviceSim
                 while (!_stopping) {
                     var from = new IPEndPoint(IPAddress.Any, 0);
                     byte[] request = udp.Receive(ref from);
-                    byte[] reply = Encoding.ASCII.GetBytes(answer(Encoding.ASCII.GetString(request)));
-                    if (reply.Length > 0) { udp.Send(reply, reply.Length, from); }
+                    foreach (string text in answer(Encoding.ASCII.GetString(request))) {
+                        byte[] reply = Encoding.ASCII.GetBytes(text);
+                        udp.Send(reply, reply.Length, from);
+                    }
                 }
             });
             return ((IPEndPoint)udp.Client.LocalEndPoint).Port;

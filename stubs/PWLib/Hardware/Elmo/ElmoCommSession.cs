@@ -260,7 +260,7 @@ namespace PWLib.Hardware.Elmo
 
         private string NextToken(Link link, DateTime deadline)
         {
-            var buffer = new byte[4096];
+            var buffer = new byte[65536];
             while (true) {
                 string text = _received.ToString();
                 int end = text.IndexOf(';');
