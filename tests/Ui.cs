@@ -20,8 +20,8 @@ namespace AlraDex.Tests
         /// </summary>
         public static object Call(object target, string method, params object[] args)
         {
-            var type = target as Type ?? target.GetType();
-            var m = type.GetMethods(Any).First(x => x.Name == method && x.GetParameters().Length == (args.Length == 0 && x.GetParameters().Length == 2 ? 2 : args.Length));
+            var m = Ancestry(target as Type ?? target.GetType()).SelectMany(t => t.GetMethods(Any | BindingFlags.DeclaredOnly))
+                .First(x => x.Name == method && x.GetParameters().Length == (args.Length == 0 && x.GetParameters().Length == 2 ? 2 : args.Length));
             try {
                 return m.Invoke(target is Type ? null : target, args.Length == 0 && m.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
             }
@@ -30,9 +30,14 @@ namespace AlraDex.Tests
             }
         }
 
+        private static System.Collections.Generic.IEnumerable<Type> Ancestry(Type type)
+        {
+            for (; type != null; type = type.BaseType) { yield return type; }
+        }
+
         public static T Get<T>(object target, string field)
         {
-            for (var type = target.GetType(); type != null; type = type.BaseType) {
+            foreach (var type in Ancestry(target.GetType())) {
                 var f = type.GetField(field, Any);
                 if (f != null) { return (T)f.GetValue(target); }
                 var p = type.GetProperty(field, Any);

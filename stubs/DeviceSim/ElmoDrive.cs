@@ -52,6 +52,7 @@ namespace DeviceSim
                 ["KP[1]"] = 1, ["KI[1]"] = 100, ["KP[2]"] = 0.05, ["KI[2]"] = 50, ["KP[3]"] = 100,
                 ["CL[1]"] = 5, ["PL[1]"] = 10, ["PL[2]"] = 3, ["VH[2]"] = countsPerRev, ["VL[2]"] = -countsPerRev,
                 ["VH[3]"] = 1e9, ["VL[3]"] = -1e9, ["WS[22]"] = 1000, ["MF"] = 0, ["OV[62]"] = 3, ["IP"] = 0, ["OP"] = 0,
+                ["EA[1]"] = 2130706433 + axis, ["EA[2]"] = 4278190080, ["EA[3]"] = 0, ["EA[4]"] = 5006 + axis, ["HO[1]"] = 0, ["HO[2]"] = 0,
             }) {
                 _values[kv.Key] = kv.Value;
             }
@@ -152,6 +153,13 @@ namespace DeviceSim
                 case "IQ": return Math.Round((_cmdPos - _actPos) * 0.0001 + _actVel * 1e-7, 4);
                 case "ID": return 0;
             }
+            if (name.StartsWith("IB[")) {
+                return ((long)Get0("IP") >> (int.Parse(name.Substring(3, name.Length - 4)) - 1)) & 1;
+            }
+            if (name == "AN[3]" || name == "AN[4]" || name == "AN[5]") {
+                double phase = 2 * Math.PI * (_actPos / CountsPerRev * 4 + (name[3] - '3') / 3.0);
+                return Math.Round(Read("IQ") * Math.Sin(phase), 4);
+            }
             double v;
             if (_values.TryGetValue(name, out v)) { return v; }
             if (IsKnownArray(name)) { return 0; }
@@ -175,7 +183,7 @@ namespace DeviceSim
                 case "KV": case "KP": case "KI": case "FF": case "HM": case "HF": case "UI": case "UF": case "OB": case "IB":
                 case "NF": case "NT": case "ET": case "CA": case "ER": case "CL": case "PL": case "VH": case "VL": case "XP":
                 case "AN": case "RC": case "RG": case "RV": case "RP": case "RR": case "WS": case "OV": case "SN": case "DV":
-                case "LL": case "HL": case "EC": case "RM": case "TW": case "GS":
+                case "LL": case "HL": case "EC": case "RM": case "TW": case "GS": case "EA": case "HO":
                     return true;
             }
             return false;

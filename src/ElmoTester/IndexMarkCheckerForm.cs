@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+using PWLib.Forms;
+using PWLib.Hardware.Elmo;
+
+namespace AlraDex.ElmoTester
+{
+    /// <summary>
+    /// Lists each index capture with its distance from the previous one, in counts and degrees.
+    /// </summary>
+    public partial class IndexMarkCheckerForm : SingleInstanceForm
+    {
+        private readonly ElmoCommSession _elmo;
+        private bool _wasActive;
+        private int? _lastCapture;
+        private int _countsPerRev;
+
+        public IndexMarkCheckerForm(ElmoCommSession elmo)
+        {
+            InitializeComponent();
+            _elmo = elmo;
+        }
+
+        /// <summary>
+        /// A capture is new when the capture stops being active.
+        /// </summary>
+        public void UpdateStatus(bool captureActive, int captureValue)
+        {
+            bool captured = _wasActive && !captureActive;
+            _wasActive = captureActive;
+            if (!captured)
+            {
+                return;
+            }
+            if (_countsPerRev == 0)
+            {
+                _countsPerRev = _elmo.GetInt("CA[18]");
+            }
+            string line = "Capture at " + captureValue;
+            if (_lastCapture.HasValue)
+            {
+                int difference = captureValue - _lastCapture.Value;
+                line += string.Format(", {0} counts ({1:0.0000} degs) from the previous", difference, 360.0 * difference / _countsPerRev);
+            }
+            _lastCapture = captureValue;
+            textBoxCaptures.AppendText(line + Environment.NewLine);
+        }
+
+        private void buttonClear_Click(object sender, EventArgs e)
+        {
+            textBoxCaptures.Clear();
+            _lastCapture = null;
+        }
+    }
+}
