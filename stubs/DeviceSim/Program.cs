@@ -14,6 +14,7 @@ namespace DeviceSim
             for (int axis = 0; axis < 2; axis++) {
                 Console.WriteLine($"Elmo drive axis {axis}: TCP and UDP 127.0.0.1:{sim.DriveTcpPorts[axis]}, serial link TCP 127.0.0.1:{sim.DriveSerialPorts[axis]}");
             }
+            Console.WriteLine($"L-Mount board on axis 0's serial link; PWBus axis: TCP 127.0.0.1:{sim.PWBusAxisPort}");
             Console.WriteLine("Running; Ctrl+C ends.");
             Thread.Sleep(Timeout.Infinite);
         }

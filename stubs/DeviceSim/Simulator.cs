@@ -23,6 +23,10 @@ namespace DeviceSim
         public int[] DriveTcpPorts { get; } = new int[2];
         public int[] DriveUdpPorts { get; } = new int[2];
         public int[] DriveSerialPorts { get; } = new int[2];
+        public int PWBusAxisPort { get; private set; }
+
+        public LMountBoard LMount { get; private set; }
+        public PWBusAxis PWBusAxis { get; private set; }
 
         /// <summary>
         ///   Starts every listener; with basePort 0 each takes a free port.
@@ -33,8 +37,14 @@ namespace DeviceSim
                 var drive = Drives[axis];
                 DriveTcpPorts[axis] = ServeTcp(basePort == 0 ? 0 : basePort + axis, stream => ServeElmoText(drive, stream));
                 DriveUdpPorts[axis] = ServeUdp(basePort == 0 ? 0 : basePort + axis, data => ElmoReplies(drive, new StringBuilder(data)));
-                DriveSerialPorts[axis] = ServeTcp(basePort == 0 ? 0 : basePort + 100 + axis, stream => ServeElmoText(drive, stream));
+                if (axis == 1) {
+                    DriveSerialPorts[axis] = ServeTcp(basePort == 0 ? 0 : basePort + 100 + axis, stream => ServeElmoText(drive, stream));
+                }
             }
+            LMount = new LMountBoard(Drives[0]);
+            DriveSerialPorts[0] = ServeTcp(basePort == 0 ? 0 : basePort + 100, LMount.Serve);
+            PWBusAxis = new PWBusAxis(Drives[0]);
+            PWBusAxisPort = ServeTcp(basePort == 0 ? 0 : basePort + 200, PWBusAxis.Serve);
         }
 
         public void Dispose()

@@ -8,9 +8,9 @@ namespace PWLib.UserControls
 {
     public class ucComPortSelector : UserControl
     {
-        private readonly Label _label = new Label { AutoSize = true, Anchor = AnchorStyles.Left };
-        private readonly ComboBox _combo = new ComboBox { Width = 110, DropDownStyle = ComboBoxStyle.DropDown };
-        private readonly Button _refresh = new Button { Text = "Refresh", AutoSize = true };
+        private readonly Label _label = new Label { AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(0, 0, 2, 0) };
+        private readonly ComboBox _combo = new ComboBox { Width = 62, DropDownStyle = ComboBoxStyle.DropDown, Margin = Padding.Empty };
+        private readonly Button _refresh = new Button { Text = "...", Size = new Size(20, 21), Margin = Padding.Empty };
 
         public ucComPortSelector()
         {
