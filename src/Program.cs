@@ -16,6 +16,7 @@ namespace AlraDex
         /// </summary>
         private static readonly Dictionary<string, Func<Form>> _tools = new Dictionary<string, Func<Form>>
         {
+            ["dataanalyzer"] = () => new PWLibForms.DataAnalyzer.DataAnalysisForm(),
         };
 
         [STAThread]

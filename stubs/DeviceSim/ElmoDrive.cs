@@ -152,6 +152,7 @@ namespace DeviceSim
                 case "SR": return StatusRegister();
                 case "IQ": return Math.Round((_cmdPos - _actPos) * 0.0001 + _actVel * 1e-7, 4);
                 case "ID": return 0;
+                case "IP": return (long)Get0("IP") | SensorInputs();
             }
             if (name.StartsWith("IB[")) {
                 return ((long)Get0("IP") >> (int.Parse(name.Substring(3, name.Length - 4)) - 1)) & 1;
@@ -194,6 +195,7 @@ namespace DeviceSim
             switch (name) {
                 case "PX":
                     double shift = value - _actPos;
+                    _encoderOffset += shift;
                     _actPos += shift;
                     _cmdPos += shift;
                     return;
@@ -300,6 +302,45 @@ namespace DeviceSim
             double before = _actPos;
             _actPos += (_cmdPos - _actPos) * (1 - Math.Exp(-2 * Math.PI * LoopBandwidthHz * dt));
             _actVel = (_actPos - before) / dt;
+            CaptureIndex(before - _encoderOffset, _actPos - _encoderOffset);
+        }
+
+        /// <summary>
+        ///   The encoder reading less the physical position (counts), moved by each write of PX.
+        /// </summary>
+        private double _encoderOffset;
+
+        /// <summary>
+        ///   The index mark: once a turn, at this physical position (counts) and whole turns from it.
+        /// </summary>
+        public double IndexPosition => CountsPerRev / 8;
+
+        /// <summary>
+        ///   The encoder reading at the index mark of the first turn.
+        /// </summary>
+        public double IndexReading => IndexPosition + _encoderOffset;
+
+        /// <summary>
+        ///   The limit sensors: input 1 (CW, IP bit 16) is high from 177.5 degrees up, input 2 (CCW, bit 17) up to 182.5.
+        /// </summary>
+        private long SensorInputs()
+        {
+            double degs = (_actPos - _encoderOffset) / CountsPerRev * 360;
+            return (degs >= 177.5 ? 1L << 16 : 0) | (degs <= 182.5 ? 1L << 17 : 0);
+        }
+
+        /// <summary>
+        ///   While HM[1] is armed, crossing the index mark stores the encoder reading there in HM[7] and disarms.
+        /// </summary>
+        private void CaptureIndex(double fromPhysical, double toPhysical)
+        {
+            if (Get0("HM[1]") == 0) { return; }
+            double turnsFrom = Math.Floor((fromPhysical - IndexPosition) / CountsPerRev);
+            double turnsTo = Math.Floor((toPhysical - IndexPosition) / CountsPerRev);
+            if (turnsFrom == turnsTo) { return; }
+            double index = IndexPosition + Math.Max(turnsFrom, turnsTo) * CountsPerRev;
+            _values["HM[7]"] = Math.Round(index + _encoderOffset);
+            _values["HM[1]"] = 0;
         }
 
         private double _sineCenter, _sineStartSec;
