@@ -34,7 +34,8 @@ namespace DeviceSim
         private bool _lastSetWasJog;
 
         /// <summary>
-        ///   Bandwidth of the position loop: the actual position follows the command through a first-order lag.
+        ///   Bandwidth of the position loop at the default position gain KP[3] = 100; it scales with KP[3]. The actual
+        ///   position follows the command through a first-order lag.
         /// </summary>
         public double LoopBandwidthHz = 20;
 
@@ -300,7 +301,7 @@ namespace DeviceSim
                 _cmdPos = _actPos;
             }
             double before = _actPos;
-            _actPos += (_cmdPos - _actPos) * (1 - Math.Exp(-2 * Math.PI * LoopBandwidthHz * dt));
+            _actPos += (_cmdPos - _actPos) * (1 - Math.Exp(-2 * Math.PI * LoopBandwidthHz * Get0("KP[3]") / 100 * dt));
             _actVel = (_actPos - before) / dt;
             CaptureIndex(before - _encoderOffset, _actPos - _encoderOffset);
         }
