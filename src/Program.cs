@@ -17,6 +17,7 @@ namespace AlraDex
         private static readonly Dictionary<string, Func<Form>> _tools = new Dictionary<string, Func<Form>>
         {
             ["dataanalyzer"] = () => new PWLibForms.DataAnalyzer.DataAnalysisForm(),
+            ["elmotester"] = () => new ElmoTester.ElmoTesterForm(),
         };
 
         [STAThread]

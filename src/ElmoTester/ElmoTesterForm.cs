@@ -691,6 +691,7 @@ namespace AlraDex.ElmoTester
                 // The stats window is capped at one second by MaxAgeSeconds, so the RMS row
                 // reflects roughly the last second of ticks, not the whole session.
                 _posErrorStats.Add((encPosErrAcsec));
+                _oscillationDetectorForm.AddPositionErrorArcsec(encPosErrAcsec);
 
                 SetDataGrid(rowConnectionTimeSeconds, 1, _connectionDuration.Elapsed.TotalSeconds);
                 SetDataGrid(rowNumRequests, 1, _elmo.NumRequests);

@@ -38,7 +38,7 @@ namespace PWLib.Hardware.Elmo
 
         public bool IsConnected => _link != null;
         public int MaxRequestsToBundle { get; set; } = 99;
-        public bool DoSingleWriteForRequests { get; set; } = true;
+        public bool DoSingleWriteForRequests { get; set; }
         public int DefaultTimeoutMsec { get; set; } = 500;
         public int NumAttempts { get; set; } = 1;
         public int SleepBeforeReceiveMsec { get; set; }

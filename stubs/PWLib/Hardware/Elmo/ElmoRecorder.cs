@@ -158,11 +158,13 @@ namespace PWLib.Hardware.Elmo
         }
 
         /// <summary>
-        ///   The FFT peak, refined by a golden-section search on the fit's residual.
+        ///   The FFT peak (of the values less their mean, so that an offset cannot win), refined by a golden-section
+        ///   search on the fit's residual.
         /// </summary>
         private static double BestFrequency(double[] t, double[] values)
         {
-            var samples = t.Select((time, i) => new SpectrumAnalyzer.DataSample { TimeSeconds = time, Value = values[i] }).ToList();
+            double mean = values.Average();
+            var samples = t.Select((time, i) => new SpectrumAnalyzer.DataSample { TimeSeconds = time, Value = values[i] - mean }).ToList();
             var spectrum = SpectrumAnalyzer.Fft(samples, 0, samples.Count, true);
             int peak = Enumerable.Range(1, spectrum.Length / 2).OrderByDescending(i => spectrum.Power[i]).First();
             double lo = spectrum.IndexToFreq(peak - 1), hi = spectrum.IndexToFreq(peak + 1);
