@@ -18,6 +18,7 @@ namespace AlraDex
         {
             ["dataanalyzer"] = () => new PWLibForms.DataAnalyzer.DataAnalysisForm(),
             ["elmotester"] = () => new ElmoTester.ElmoTesterForm(),
+            ["renrivia"] = () => new RenriVia.RenriViaForm(),
         };
 
         [STAThread]
