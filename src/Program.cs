@@ -19,6 +19,7 @@ namespace AlraDex
             ["dataanalyzer"] = () => new PWLibForms.DataAnalyzer.DataAnalysisForm(),
             ["elmotester"] = () => new ElmoTester.ElmoTesterForm(),
             ["renrivia"] = () => new RenriVia.RenriViaForm(),
+            ["maestrotester"] = () => new MaestroTester.MaestroTesterForm(),
         };
 
         [STAThread]

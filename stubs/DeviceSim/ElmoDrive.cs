@@ -61,6 +61,11 @@ namespace DeviceSim
 
         public int Axis { get; }
 
+        /// <summary>
+        ///   Commands that this drive refuses as unknown, as an older firmware would.
+        /// </summary>
+        public readonly HashSet<string> RefusedCommands = new HashSet<string>();
+
         public double CountsPerRev => Get("CA[18]");
 
         /// <summary>
@@ -71,6 +76,7 @@ namespace DeviceSim
             lock (_lock) {
                 Update();
                 try {
+                    if (RefusedCommands.Contains(command.Trim())) { throw new DriveError(ErrorUnknownCommand); }
                     return Run(command.Trim());
                 }
                 catch (DriveError e) {

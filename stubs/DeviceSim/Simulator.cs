@@ -24,6 +24,8 @@ namespace DeviceSim
         public int[] DriveUdpPorts { get; } = new int[2];
         public int[] DriveSerialPorts { get; } = new int[2];
         public int PWBusAxisPort { get; private set; }
+        public int MaestroPort { get; private set; }
+        public Maestro Maestro { get; private set; }
 
         public LMountBoard LMount { get; private set; }
         public PWBusAxis PWBusAxis { get; private set; }
@@ -31,7 +33,7 @@ namespace DeviceSim
         /// <summary>
         ///   Starts every listener; with basePort 0 each takes a free port.
         /// </summary>
-        public void Start(int basePort = 0)
+        public void Start(int basePort = 0, bool maestroAxis3 = false, int maestroPort = 0)
         {
             for (int axis = 0; axis < 2; axis++) {
                 var drive = Drives[axis];
@@ -45,6 +47,8 @@ namespace DeviceSim
             DriveSerialPorts[0] = ServeTcp(basePort == 0 ? 0 : basePort + 100, LMount.Serve);
             PWBusAxis = new PWBusAxis(Drives[0]);
             PWBusAxisPort = ServeTcp(basePort == 0 ? 0 : basePort + 200, PWBusAxis.Serve);
+            Maestro = new Maestro(Drives, maestroAxis3);
+            MaestroPort = ServeTcp(maestroPort, Maestro.Serve);
         }
 
         public void Dispose()
