@@ -52,14 +52,23 @@ namespace AlraDex.Tests
         public static string AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
         {
             string texts = "";
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) => {
+            WhileTicking(action, () => {
                 foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) {
                     texts += box.GetType().GetField("msgbox_text", Any)?.GetValue(box) + "\n";
                     box.DialogResult = answer;
                     box.Close();
                 }
-            };
+            });
+            return texts;
+        }
+
+        /// <summary>
+        ///   Runs the action while a timer calls tick on the UI thread (modal dialogs pump it).
+        /// </summary>
+        private static void WhileTicking(Action action, Action tick)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => tick();
             timer.Start();
             try {
                 action();
@@ -68,7 +77,6 @@ namespace AlraDex.Tests
                 timer.Stop();
                 timer.Dispose();
             }
-            return texts;
         }
 
         /// <summary>
@@ -77,21 +85,12 @@ namespace AlraDex.Tests
         public static void Answer<T>(Action action, Action<T> answer) where T : Form
         {
             bool answered = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) => {
+            WhileTicking(action, () => {
                 var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (dialog == null || answered) { return; }
                 answered = true;
                 answer(dialog);
-            };
-            timer.Start();
-            try {
-                action();
-            }
-            finally {
-                timer.Stop();
-                timer.Dispose();
-            }
+            });
             Assert.True(answered, "no " + typeof(T).Name + " was shown");
         }
 

@@ -36,8 +36,15 @@ namespace AlraDex.ElmoTester
         {
             InitializeComponent();
             _elmo = elmo;
-            var pane = graph.GraphPane;
-            pane.Title.Text = "Open loop";
+            SetupBodePane(graph.GraphPane, "Open loop");
+        }
+
+        /// <summary>
+        /// Gain and phase against a logarithmic frequency axis.
+        /// </summary>
+        public static void SetupBodePane(GraphPane pane, string title)
+        {
+            pane.Title.Text = title;
             pane.XAxis.Title.Text = "Frequency (Hz)";
             pane.XAxis.Type = AxisType.Log;
             pane.YAxis.Title.Text = "Gain (dB)";

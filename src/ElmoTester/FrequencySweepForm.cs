@@ -45,14 +45,7 @@ namespace AlraDex.ElmoTester
             _elmo = elmo;
             _graphicalTuningForm = graphicalTuningForm;
             _recorder = new ElmoRecorder(elmo);
-            var pane = graph.GraphPane;
-            pane.Title.Text = "Closed position loop";
-            pane.XAxis.Title.Text = "Frequency (Hz)";
-            pane.XAxis.Type = AxisType.Log;
-            pane.YAxis.Title.Text = "Gain (dB)";
-            pane.Y2Axis.Title.Text = "Phase (degs)";
-            pane.Y2Axis.IsVisible = true;
-            pane.XAxis.MajorGrid.IsVisible = pane.YAxis.MajorGrid.IsVisible = true;
+            ElmoGraphicalTuningForm.SetupBodePane(graph.GraphPane, "Closed position loop");
         }
 
         private void buttonStart_Click(object sender, EventArgs e)
