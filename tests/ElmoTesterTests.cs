@@ -207,6 +207,26 @@ namespace AlraDex.Tests
         }
 
         [Fact]
+        public void FindHomeAfterAJogMovesAtTheHomingSpeedToTheIndex()
+        {
+            using (var sim = new Sim())
+            using (var form = new ElmoTesterForm()) {
+                ConnectTcp(form, sim);
+                Ui.Call(form, "buttonMotorOn_Click");
+                Ui.Call(form, "buttonJogPositiveFast_MouseDown", null, null);
+                Ui.Call(form, "buttonJogPositiveFast_MouseUp", null, null);
+                var homing = Ui.Get<ElmoHomingForm>(form, "_homingForm");
+                Ui.Get<ucDoubleUpDown>(homing, "numericSpeedDegsPerSec").DoubleValue = 90;
+                Ui.Call(form, "buttonFindHome_Click");
+                var timer = Ui.Get<System.Windows.Forms.Timer>(homing, "timerHoming");
+                for (var end = DateTime.Now.AddSeconds(8); timer.Enabled && DateTime.Now < end; Thread.Sleep(50)) {
+                    Ui.Call(homing, "timerHoming_Tick");
+                }
+                Assert.Contains("Homed", Ui.Get<TextBox>(homing, "textBoxStatus").Text);
+            }
+        }
+
+        [Fact]
         public void JogAndGotoTurnDegreesIntoCounts()
         {
             using (var sim = new Sim())

@@ -167,12 +167,33 @@ namespace AlraDex.Tests
         }
 
         [Fact]
+        public void BulkStatusShowsAGotoBeforeAnyJogAndAfterOneAsADiscreteMotion()
+        {
+            using (var s = new Session()) {
+                s.Click("buttonMotorOn_Click");
+                s.Get<NumericUpDown>("numericGotoPos").Value = 10;
+                s.Click("buttonGoto_Click");
+                Thread.Sleep(100);
+                s.Click("buttonBulkStatus_Click");
+                Assert.Contains("DISCRETE_MOTION", s.Cell("Status", 1));
+
+                s.Click("buttonJogPositive_Click");
+                s.Click("buttonBulkStatus_Click");
+                Assert.Contains("CONTINUOUS_MOTION", s.Cell("Status", 1));
+                s.Click("buttonGoto_Click");
+                Thread.Sleep(100);
+                s.Click("buttonBulkStatus_Click");
+                Assert.Contains("DISCRETE_MOTION", s.Cell("Status", 1));
+            }
+        }
+
+        [Fact]
         public void ErrorsAreLoggedWithTheDescriptionOfTheirCode()
         {
             using (var s = new Session()) {
                 s.Get<NumericUpDown>("numericGotoPos").Value = 10;
                 s.Click("buttonGoto_Click"); // the motor is off
-                Assert.Contains("MMCException: The drive refused BG\r\nThe drive refused the command: the motor must be on".Replace("\r\n", Environment.NewLine), s.Log);
+                Assert.Contains("MMCException: The drive refused BG: error 21\r\nThe drive refused the command: the motor must be on".Replace("\r\n", Environment.NewLine), s.Log);
                 Assert.Contains("Exec time:", s.Log);
             }
         }
@@ -278,7 +299,7 @@ namespace AlraDex.Tests
                 var exec = Application.OpenForms.OfType<MaestroExecForm>().Last();
                 Ui.Get<TextBox>(exec, "textBoxCommands").Text = "UF[5]=3\r\nUF[5]+1\r\nNOSUCH";
                 Ui.Call(exec, "buttonRun_Click");
-                Assert.Equal("UF[5]=3 -> 0\nUF[5]+1 -> 4\nNOSUCH -> ERROR: The drive refused NOSUCH\n", Ui.Get<TextBox>(exec, "textBoxLog").Text.Replace("\r", ""));
+                Assert.Equal("UF[5]=3 -> 0\nUF[5]+1 -> 4\nNOSUCH -> ERROR: The drive refused NOSUCH: error 2\n", Ui.Get<TextBox>(exec, "textBoxLog").Text.Replace("\r", ""));
 
                 s.Click("buttonGetParams_Click");
                 s.Click("getParamsForTimeSyncToolStripMenuItem_Click");

@@ -32,6 +32,7 @@ namespace DeviceSim
         private enum Motion { Idle, Jog, PointToPoint, Stopping, Sine }
         private Motion _motion = Motion.Idle;
         private bool _lastSetWasJog;
+        private string _jogRegister = "JV";
 
         /// <summary>
         ///   Bandwidth of the position loop at the default position gain KP[3] = 100; it scales with KP[3]. The actual
@@ -67,6 +68,34 @@ namespace DeviceSim
         public readonly HashSet<string> RefusedCommands = new HashSet<string>();
 
         public double CountsPerRev => Get("CA[18]");
+
+        /// <summary>
+        ///   Where the shaft is (counts), whatever the encoder reading was set to.
+        /// </summary>
+        public double ShaftPosition
+        {
+            get
+            {
+                lock (_lock) {
+                    Update();
+                    return _actPos - _encoderOffset;
+                }
+            }
+        }
+
+        /// <summary>
+        ///   True while the drive jogs (BG after JV or JP).
+        /// </summary>
+        public bool Jogging
+        {
+            get
+            {
+                lock (_lock) {
+                    Update();
+                    return _motion == Motion.Jog;
+                }
+            }
+        }
 
         /// <summary>
         ///   Runs one command and returns its reply: the value, "" or "?code".
@@ -162,7 +191,7 @@ namespace DeviceSim
                 case "IP": return (long)Get0("IP") | SensorInputs();
             }
             if (name.StartsWith("IB[")) {
-                return ((long)Get0("IP") >> (int.Parse(name.Substring(3, name.Length - 4)) - 1)) & 1;
+                return ((long)Read("IP") >> (int.Parse(name.Substring(3, name.Length - 4)) - 1)) & 1;
             }
             if (name == "AN[3]" || name == "AN[4]" || name == "AN[5]") {
                 double phase = 2 * Math.PI * (_actPos / CountsPerRev * 4 + (name[3] - '3') / 3.0);
@@ -222,6 +251,7 @@ namespace DeviceSim
                 case "JV":
                 case "JP":
                     _lastSetWasJog = true;
+                    _jogRegister = name;
                     break;
                 case "PA":
                     _lastSetWasJog = false;
@@ -277,7 +307,7 @@ namespace DeviceSim
                 double accel = Math.Max(1, Get0("AC")), decel = Math.Max(1, Get0("DC"));
                 switch (_motion) {
                     case Motion.Jog:
-                        double jv = _values.ContainsKey("JP") ? Get0("JP") : Get0("JV");
+                        double jv = Get0(_jogRegister);
                         _cmdVel = Approach(_cmdVel, jv, (Math.Abs(jv) > Math.Abs(_cmdVel) ? accel : decel) * dt);
                         break;
                     case Motion.Stopping:

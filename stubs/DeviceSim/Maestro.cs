@@ -7,10 +7,13 @@
 //   RESET;  TIME (round-trip date);  ENDIAN (0 little);  MBREAD start count;  MBWRITE start values...;
 //   BULK n -> one word per axis: pos,target,error,vel,targetvel,torque,inputs,enabled,error,state,statusreg,mcs,emcy,
 //   control,status,mode,comm;
-//   <node> OPEN (ERR -9 for an axis that is not there);  <node> PARAM id index;  <node> SETPARAM id index value;
+//   <node> OPEN (ERR -9 for an axis that is not there);  <node> PARAM id index;  <node> SETPARAM id index value
+//   (one value a parameter, whatever the index; an axis's parameter that a drive register holds is that register);
 //   <axis> POWERON | POWEROFF | STOP | HALT | RESET;  <axis> MOVEABS pos vel acc dec (ERR 1009 at the target already);
 //   <axis> MOVEVEL vel acc dec;  <axis> GET POS|VEL|TORQUE|AXISMODE|INPUTS|OPMODE|SYNCTIME|ERROR|STATUSREG|STATE;
 //   <axis> SDO command (the drive's reply, a number; 0 for a command without one);  <axis> UPLOAD index sub.
+// Positions that an axis reports or takes include its user position offset (parameter 2). A command that the
+// drive refuses is ERR 2000 + the drive's error code.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -53,7 +56,7 @@ namespace DeviceSim
                 catch (MaestroError e) {
                     reply = "ERR " + e.Code + " " + e.Message;
                 }
-                catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is KeyNotFoundException) {
+                catch (Exception) {
                     reply = "ERR -1 Bad request: " + line;
                 }
                 writer.WriteLine(reply.TrimEnd());
@@ -85,23 +88,29 @@ namespace DeviceSim
                 case "MBWRITE":
                     for (int i = 2; i < w.Length; i++) { _modbus[int.Parse(w[1]) + i - 2] = short.Parse(w[i], CultureInfo.InvariantCulture); }
                     return "";
-                case "BULK": return string.Join(" ", _axes.Values.Take(int.Parse(w[1])).Select(Bulk));
+                case "BULK": return string.Join(" ", _axes.Take(int.Parse(w[1])).Select(a => Bulk(a.Value, Offset(a.Key))));
             }
-            return NodeAnswer(w[0], w.Skip(1).ToArray(), line);
+            return NodeAnswer(w[0], w.Skip(1).ToArray());
         }
 
-        private string NodeAnswer(string node, string[] w, string line)
+        private string NodeAnswer(string node, string[] w)
         {
             if (!_axes.ContainsKey(node) && node != "g04") { throw new MaestroError(-9, "Node " + node + " not found"); }
+            ElmoDrive drive;
+            _axes.TryGetValue(node, out drive);
+            string register = drive == null ? null : Register(w.ElementAtOrDefault(1));
             switch (w[0]) {
                 case "OPEN": return "";
                 case "PARAM":
                     double value;
-                    return Text(_parameters.TryGetValue(node + " " + w[1] + " " + w[2], out value) ? value : DefaultParameter(int.Parse(w[1])));
-                case "SETPARAM": _parameters[node + " " + w[1] + " " + w[2]] = Number(w[3]); return "";
+                    if (register != null) { return Text(drive.Get(register)); }
+                    return Text(_parameters.TryGetValue(node + " " + w[1], out value) ? value : DefaultParameter(int.Parse(w[1])));
+                case "SETPARAM":
+                    if (register != null) { drive.Set(register, Number(w[3])); }
+                    else { _parameters[node + " " + w[1]] = Number(w[3]); }
+                    return "";
             }
-            ElmoDrive drive;
-            if (!_axes.TryGetValue(node, out drive)) { throw new MaestroError(-9, node + " is not an axis"); }
+            if (drive == null) { throw new MaestroError(-9, node + " is not an axis"); }
             switch (w[0]) {
                 case "POWERON": return Drive(drive, "MO=1");
                 case "POWEROFF": return Drive(drive, "MO=0");
@@ -109,17 +118,18 @@ namespace DeviceSim
                 case "HALT": return Drive(drive, "ST");
                 case "RESET": drive.Set("MF", 0); return "";
                 case "MOVEABS":
-                    if (Math.Round(Number(w[1])) == drive.Get("PX")) { throw new MaestroError(1009, "Already at the target position"); }
-                    return Drive(drive, "SP=" + w[2], "AC=" + w[3], "DC=" + w[4], "PA=" + w[1], "BG");
+                    double target = Number(w[1]) - Offset(node);
+                    if (Math.Round(target) == drive.Get("PX")) { throw new MaestroError(1009, "Already at the target position"); }
+                    return Drive(drive, "SP=" + w[2], "AC=" + w[3], "DC=" + w[4], "PA=" + Text(target), "BG");
                 case "MOVEVEL": return Drive(drive, "AC=" + w[2], "DC=" + w[3], "JV=" + w[1], "BG");
                 case "SDO":
-                    string reply = Drive(drive, line.Substring(line.IndexOf(" SDO ", StringComparison.Ordinal) + 5));
+                    string reply = Drive(drive, string.Join(" ", w.Skip(1)));
                     double number;
                     if (reply.Length == 0) { return "0"; }
                     if (!double.TryParse(reply, NumberStyles.Float, CultureInfo.InvariantCulture, out number)) { throw new MaestroError(-1, "Not a number: " + reply); }
                     return reply;
                 case "UPLOAD": return ((long)(DateTime.Now - _started).TotalMilliseconds * 1000).ToString(CultureInfo.InvariantCulture);
-                case "GET": return Get(drive, w[1]);
+                case "GET": return Get(drive, w[1], Offset(node));
             }
             throw new MaestroError(-1, "Unknown request " + w[0]);
         }
@@ -135,6 +145,26 @@ namespace DeviceSim
         }
 
         /// <summary>
+        ///   The drive register that holds an axis parameter, or null for one that the Maestro keeps.
+        /// </summary>
+        private static string Register(string id)
+        {
+            switch (id) {
+                case "4": return "VH[2]";    // max velocity
+                case "7": return "VH[3]";    // software limits
+                case "8": return "VL[3]";
+                case "9": return "CA[18]";   // motion counts per revolution
+                default: return null;
+            }
+        }
+
+        private double Offset(string node)
+        {
+            double offset;
+            return _parameters.TryGetValue(node + " 2", out offset) ? offset : 0;
+        }
+
+        /// <summary>
         ///   Runs drive commands; the last one's reply is the answer. A refused command is an error.
         /// </summary>
         private static string Drive(ElmoDrive drive, params string[] commands)
@@ -142,7 +172,7 @@ namespace DeviceSim
             string reply = "";
             foreach (string command in commands) {
                 reply = drive.Execute(command);
-                if (reply.StartsWith("?")) { throw new MaestroError(1000 + int.Parse(reply.Substring(1)), "The drive refused " + command); }
+                if (reply.StartsWith("?")) { throw new MaestroError(2000 + int.Parse(reply.Substring(1)), "The drive refused " + command + ": error " + reply.Substring(1)); }
             }
             return reply;
         }
@@ -152,7 +182,7 @@ namespace DeviceSim
             if (drive.Get("MF") != 0) { return 0x4; }
             if (drive.Get("MO") == 0) { return 0x1; }
             if (drive.Get("VX") == 0) { return 0x2; }
-            return drive.Get("JV") != 0 ? 0x40u : 0x20u;
+            return drive.Jogging ? 0x40u : 0x20u;
         }
 
         private static int StatusWord(ElmoDrive drive)
@@ -169,10 +199,10 @@ namespace DeviceSim
             return um == 5 ? 8 : um == 2 ? 9 : 10;
         }
 
-        private static string Get(ElmoDrive drive, string what)
+        private static string Get(ElmoDrive drive, string what, double offset)
         {
             switch (what) {
-                case "POS": return Text(drive.Get("PX"));
+                case "POS": return Text(drive.Get("PX") + offset);
                 case "VEL": return Text(drive.Get("VX"));
                 case "TORQUE": return Text(drive.Get("IQ"));
                 case "AXISMODE": return "0";
@@ -186,11 +216,11 @@ namespace DeviceSim
             throw new MaestroError(-1, "Unknown value " + what);
         }
 
-        private static string Bulk(ElmoDrive drive)
+        private static string Bulk(ElmoDrive drive, double offset)
         {
             long[] v =
             {
-                (long)drive.Get("PX"), (long)drive.Get("DV[3]"), (long)drive.Get("PE"), (long)drive.Get("VX"), (long)drive.Get("DV[2]"),
+                (long)(drive.Get("PX") + offset), (long)(drive.Get("DV[3]") + offset), (long)drive.Get("PE"), (long)drive.Get("VX"), (long)drive.Get("DV[2]"),
                 (long)Math.Round(drive.Get("IQ") * 1000), (long)drive.Get("IP"), (long)drive.Get("MO"), drive.Get("MF") != 0 ? 1 : 0,
                 State(drive), (long)drive.Get("SR"), 0, drive.Get("MF") != 0 ? 0x8611 : 0, drive.Get("MO") != 0 ? 0xF : 0x6,
                 StatusWord(drive), OpMode(drive), 0,

@@ -8,7 +8,7 @@
 // Commands: 0x01 firmware version (reply: ASCII text), 0x10 read value (payload [value id];
 // reply [value id, int32 little-endian]), 0x20 enter aux mode, 0x21 exit aux mode.
 // The L-Mount board (address 1) answers frames at any time; in aux mode it stops passing the
-// Elmo text protocol to the drive. The PWBus axis (address 2) reports drive 0's position scaled
+// Elmo text protocol to the drive. The PWBus axis (address 2) reports drive 0's shaft position scaled
 // to its own counts per revolution; values: 1 position, 2 position error, 3 velocity, 4 status
 // word (bit 0 motor enabled, 1 input 1, 4-7 motion state, 8-15 error code).
 using System;
@@ -106,7 +106,7 @@ namespace DeviceSim
     }
 
     /// <summary>
-    ///   A PWBus axis whose encoder follows drive 0, scaled to its own counts per revolution.
+    ///   A PWBus axis whose encoder follows drive 0's shaft, scaled to its own counts per revolution.
     /// </summary>
     public class PWBusAxis
     {
@@ -140,7 +140,7 @@ namespace DeviceSim
             double scale = CountsPerRev / _drive.CountsPerRev;
             int value;
             switch (payload[0]) {
-                case 1: value = (int)Math.Round(_drive.Get("PX") * scale); break;
+                case 1: value = (int)Math.Round(_drive.ShaftPosition * scale); break;
                 case 2: value = (int)Math.Round(_drive.Get("PE") * scale); break;
                 case 3: value = (int)Math.Round(_drive.Get("VX") * scale); break;
                 case 4: value = StatusWord(); break;

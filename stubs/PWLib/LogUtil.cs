@@ -15,12 +15,12 @@ namespace PWLib
         }
 
         /// <summary>
-        ///   Writes every log message to the named file in the program's home folder; returns its path.
+        ///   Writes every log message to the named file in the program's home folder (one target per file); returns its path.
         /// </summary>
         public static string LogEverythingToFile(string fileName)
         {
             string path = Path.Combine(Paths.ZenbeTroHomeDir, fileName);
-            AddTarget(new FileTarget(fileName) { FileName = path });
+            if (LogManager.Configuration?.FindTargetByName(fileName) == null) { AddTarget(new FileTarget(fileName) { FileName = path }); }
             return path;
         }
 
