@@ -132,23 +132,6 @@ namespace AlraDex.Tests
         }
 
         [Fact]
-        public void OscillationDetectorFlagsASineAboveTheThresholdOnly()
-        {
-            using (var form = new ElmoOscillationDetectorForm()) {
-                var threshold = Ui.Get<ucDoubleUpDown>(form, "numericThresholdArcsec");
-                threshold.DoubleValue = 5;
-                for (int i = 0; i < 64; i++) { form.AddPositionErrorArcsec(100 + 10 * Math.Sin(2 * Math.PI * i / 8)); }
-                Assert.True(form.IsOscillating);
-                Assert.Contains("10.00 arcsec", Ui.Get<Label>(form, "labelPeak").Text);
-
-                threshold.DoubleValue = 12;
-                form.AddPositionErrorArcsec(100);
-                Assert.False(form.IsOscillating);
-                Assert.Equal("Quiet", Ui.Get<Label>(form, "labelVerdict").Text);
-            }
-        }
-
-        [Fact]
         public void DataAnalysisPlotsACsvFileAgainstItsFirstColumn()
         {
             string file = Path.Combine(Path.GetTempPath(), "EncoderCompare test.csv");

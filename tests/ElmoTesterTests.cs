@@ -227,6 +227,54 @@ namespace AlraDex.Tests
         }
 
         [Fact]
+        public void IndexMarkMonitorListsOnlyTheCapturesOfAnIndexWithTheirDistance()
+        {
+            using (var sim = new Sim())
+            using (var form = new ElmoTesterForm()) {
+                ConnectTcp(form, sim);
+                var captures = Ui.Get<TextBox>(Ui.Get<IndexMarkCheckerForm>(form, "_indexMarkCheckerForm"), "textBoxCaptures");
+                Ui.Call(form, "buttonArmIndexTrigger_Click");
+                Ui.Call(form, "timerRefresh_Tick");
+                Ui.Call(form, "buttonClearIndexTrigger_Click");
+                Ui.Call(form, "timerRefresh_Tick");
+                Assert.Equal("", captures.Text); // no index crossed
+
+                foreach (int turn in new[] { 1, 2 }) {
+                    Ui.Call(form, "buttonArmIndexTrigger_Click");
+                    Ui.Call(form, "timerRefresh_Tick");
+                    foreach (string command in new[] { "MO=1", "AC=1e12", "DC=1e12", "SP=1e10", "PA=" + turn * 32000000, "BG" }) { sim.Drive0.Execute(command); }
+                    Thread.Sleep(400); // across the index at 45 degs
+                    Ui.Call(form, "timerRefresh_Tick");
+                }
+                Assert.Equal("Capture at 4000000\nCapture at 36000000, 32000000 counts (360.0000 degs) from the previous\n", captures.Text.Replace("\r", ""));
+            }
+        }
+
+        [Fact]
+        public void OscillationDetectorFlagsASineOnThePositionErrorAboveTheThresholdButNotAMove()
+        {
+            using (var sim = new Sim())
+            using (var form = new ElmoTesterForm()) {
+                ConnectTcp(form, sim);
+                var detector = Ui.Get<ElmoOscillationDetectorForm>(form, "_oscillationDetectorForm");
+                Ui.Call(form, "buttonMotorOn_Click");
+                Ui.Get<ucDoubleUpDown>(form, "numericGotoTargetDegs").DoubleValue = 90;
+                Ui.Call(form, "buttonGoto_Click");
+                for (var end = DateTime.Now.AddSeconds(3); DateTime.Now < end; Thread.Sleep(100)) {
+                    Ui.Call(form, "timerRefresh_Tick");
+                    Assert.False(detector.IsOscillating); // the step into a steady following error
+                }
+
+                foreach (string command in new[] { "UF[1]=88889", "UF[2]=2", "XQ##sine" }) { sim.Drive0.Execute(command); }
+                for (var end = DateTime.Now.AddSeconds(3.5); DateTime.Now < end; Thread.Sleep(100)) { Ui.Call(form, "timerRefresh_Tick"); }
+                Assert.True(detector.IsOscillating); // about 360 arcsec at 2 Hz
+                Ui.Get<ucDoubleUpDown>(detector, "numericThresholdArcsec").DoubleValue = 1000;
+                Ui.Call(form, "timerRefresh_Tick");
+                Assert.False(detector.IsOscillating);
+            }
+        }
+
+        [Fact]
         public void JogAndGotoTurnDegreesIntoCounts()
         {
             using (var sim = new Sim())

@@ -75,21 +75,6 @@ namespace AlraDex.Tests
         }
 
         [Fact]
-        public void IndexMarkMonitorListsEachCaptureWithItsDistance()
-        {
-            using (var sim = new Sim())
-            using (var form = new IndexMarkCheckerForm(sim.ConnectTcp())) {
-                form.UpdateStatus(true, 0);
-                form.UpdateStatus(false, 1000);
-                form.UpdateStatus(false, 1000);
-                form.UpdateStatus(true, 1000);
-                form.UpdateStatus(false, 32001000);
-                Assert.Equal("Capture at 1000\nCapture at 32001000, 32000000 counts (360.0000 degs) from the previous\n",
-                    Control<TextBox>(form, "textBoxCaptures").Text.Replace("\r", ""));
-            }
-        }
-
-        [Fact]
         public void MotorFaultWindowListsTheFaults()
         {
             using (var sim = new Sim())

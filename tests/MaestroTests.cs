@@ -280,7 +280,9 @@ namespace AlraDex.Tests
                 s.Click("buttonBulkStatus_Click");
                 s.Click("buttonBulkStatus_Click");
                 var graph = Application.OpenForms.OfType<MaestroGraphForm>().Last();
-                Assert.Equal(90, Ui.AllControls(graph).OfType<ZedGraphControl>().Single().GraphPane.CurveList[0].Points[1].Y, 3);
+                var curves = Ui.AllControls(graph).OfType<ZedGraphControl>().Single().GraphPane.CurveList;
+                Assert.Equal(90, curves[0].Points[1].Y, 3);
+                Assert.Equal(0, curves[2].Points.Count); // no a03
                 string csv = Path.GetTempFileName();
                 Ui.Get<TextBox>(pvt, "textBoxFile").Text = csv;
                 Ui.Call(pvt, "buttonSave_Click");

@@ -55,8 +55,8 @@ namespace AlraDex.ElmoTester
 
         public bool TcpNoDelay
         {
-            get { return !checkBoxDisableNaglesAlgorithm.Checked; }
-            set { checkBoxDisableNaglesAlgorithm.Checked = !value; }
+            get { return checkBoxDisableNaglesAlgorithm.Checked; }
+            set { checkBoxDisableNaglesAlgorithm.Checked = value; }
         }
 
         public event Func<bool> ConnectClicked;

@@ -31,6 +31,7 @@ namespace AlraDex.ElmoTester
         private Complex[] _measuredOpenLoop = new Complex[0];
         private Gains _measuredGains;
         private AutoTuningSettingsForm _autoTuningForm;
+        private bool _autoTuning;
 
         public ElmoGraphicalTuningForm(ElmoCommSession elmo)
         {
@@ -226,10 +227,27 @@ namespace AlraDex.ElmoTester
         /// the shown gains and takes a step from the best so far, keeping it only if it scores
         /// higher. The options choose what is searched (the integral gain, the low-pass filter, or
         /// the filter only), the target margin, the seed, and a final search of the position gain.
+        /// Start while a search runs does nothing.
         /// </summary>
         private void AutoTune()
         {
-            var settings = _autoTuningForm;
+            if (_autoTuning)
+            {
+                return;
+            }
+            _autoTuning = true;
+            try
+            {
+                Search(_autoTuningForm, _autoTuningForm.OnlyAcceptImprovements);
+            }
+            finally
+            {
+                _autoTuning = false;
+            }
+        }
+
+        private void Search(AutoTuningSettingsForm settings, bool onlyAcceptImprovements)
+        {
             if (_measuredOpenLoop.Length == 0)
             {
                 settings.Progress = "Status: run a frequency sweep first";
@@ -244,12 +262,12 @@ namespace AlraDex.ElmoTester
             }
             bool filterOnly = settings.OptimizePositionFiltersOnly && useFilter;
             Gains best = start;
-            double bestScore = settings.OnlyAcceptImprovements ? Score(start, settings) : double.NegativeInfinity;
+            double bestScore = onlyAcceptImprovements ? Score(start, settings) : double.NegativeInfinity;
             Func<double, double, double> vary = (value, spread) => value * Math.Exp(spread * (2 * random.NextDouble() - 1));
             for (int i = 1; i <= settings.NumIterationsToRun && !settings.StopRequested; i++)
             {
-                var from = settings.OnlyAcceptImprovements ? best : start;
-                double spread = settings.OnlyAcceptImprovements ? 0.3 : Math.Log(100);
+                var from = onlyAcceptImprovements ? best : start;
+                double spread = onlyAcceptImprovements ? 0.3 : Math.Log(100);
                 var candidate = from;
                 if (!filterOnly)
                 {

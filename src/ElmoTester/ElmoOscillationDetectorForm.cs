@@ -9,7 +9,8 @@ namespace AlraDex.ElmoTester
 {
     /// <summary>
     /// Keeps the position error of the last seconds, finds its spectrum peak and flags an
-    /// oscillation whose amplitude is above the threshold.
+    /// oscillation whose amplitude is above the threshold and that swings about its mean at least
+    /// twice (a steady error, or its step at the start or end of a move, does not).
     /// </summary>
     public partial class ElmoOscillationDetectorForm : SingleInstanceForm
     {
@@ -50,7 +51,8 @@ namespace AlraDex.ElmoTester
             var spectrum = SpectrumAnalyzer.Fft(centred, 0, centred.Count, false);
             int peak = Enumerable.Range(1, spectrum.Length / 2).OrderByDescending(i => spectrum.Power[i]).First();
             double amplitude = 2 * Math.Pow(10, spectrum.Power[peak] / 20);
-            IsOscillating = amplitude > numericThresholdArcsec.DoubleValue;
+            int meanCrossings = Enumerable.Range(1, centred.Count - 1).Count(i => (centred[i].Value >= 0) != (centred[i - 1].Value >= 0));
+            IsOscillating = amplitude > numericThresholdArcsec.DoubleValue && meanCrossings >= 4;
             labelPeak.Text = string.Format("Peak: {0:0.00} Hz, {1:0.00} arcsec", spectrum.IndexToFreq(peak), amplitude);
             labelVerdict.Text = IsOscillating ? "OSCILLATING" : "Quiet";
             labelVerdict.ForeColor = IsOscillating ? Color.Red : Color.Green;

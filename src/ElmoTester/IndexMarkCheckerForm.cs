@@ -12,6 +12,7 @@ namespace AlraDex.ElmoTester
     {
         private readonly ElmoCommSession _elmo;
         private bool _wasActive;
+        private int _armedValue;
         private int? _lastCapture;
         private int _countsPerRev;
 
@@ -22,12 +23,17 @@ namespace AlraDex.ElmoTester
         }
 
         /// <summary>
-        /// A capture is new when the capture stops being active.
+        /// A capture is new when the capture stops being active and HM[7] changed from its value
+        /// while armed (a capture cleared without crossing the index leaves it as it was).
         /// </summary>
         public void UpdateStatus(bool captureActive, int captureValue)
         {
-            bool captured = _wasActive && !captureActive;
+            bool captured = _wasActive && !captureActive && captureValue != _armedValue;
             _wasActive = captureActive;
+            if (captureActive)
+            {
+                _armedValue = captureValue;
+            }
             if (!captured)
             {
                 return;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace AlraDex.MaestroTester
 {
@@ -7,7 +8,7 @@ namespace AlraDex.MaestroTester
     /// </summary>
     public class DataSample
     {
-        public struct AxisData
+        public class AxisData
         {
             public double PosDegs;
             public int PosCounts;
@@ -24,6 +25,24 @@ namespace AlraDex.MaestroTester
 
         public DateTime Time;
         public double RoundTripMsec;
-        public AxisData[] Axis = new AxisData[3];
+        public readonly AxisList Axis = new AxisList();
+
+        /// <summary>
+        /// The axes read, in order: an axis is added when the sample's first value of it is set.
+        /// </summary>
+        public class AxisList : List<AxisData>
+        {
+            public new AxisData this[int index]
+            {
+                get
+                {
+                    while (Count <= index)
+                    {
+                        Add(new AxisData());
+                    }
+                    return base[index];
+                }
+            }
+        }
     }
 }

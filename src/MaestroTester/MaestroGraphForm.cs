@@ -34,12 +34,13 @@ namespace AlraDex.MaestroTester
         {
             _start = _start ?? sample.Time;
             double seconds = (sample.Time - _start.Value).TotalSeconds;
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < sample.Axis.Count; i++)
             {
                 var axis = sample.Axis[i];
                 double[] values = { axis.PosDegs, axis.VelDegsPerSec, axis.FollowingErrorArcsec, axis.RawTorque };
                 _lines[i].AddPoint(seconds, values[comboBoxValue.SelectedIndex]);
             }
+            _lines[2].Label.IsVisible = _lines[2].Points.Count > 0;
             if (Visible)
             {
                 graph.AxisChange();

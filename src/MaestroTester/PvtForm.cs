@@ -10,7 +10,7 @@ namespace AlraDex.MaestroTester
 {
     /// <summary>
     /// Records time, position and velocity of the chosen axis from the bulk status samples while
-    /// Record is ticked, and saves them as CSV.
+    /// Record is ticked (an axis that the Maestro does not have records nothing), and saves them as CSV.
     /// </summary>
     public partial class PvtForm : SingleInstanceForm
     {
@@ -28,7 +28,7 @@ namespace AlraDex.MaestroTester
 
         public void AddData(DataSample sample)
         {
-            if (!checkBoxRecord.Checked)
+            if (!checkBoxRecord.Checked || comboBoxAxis.SelectedIndex >= sample.Axis.Count)
             {
                 return;
             }
