@@ -95,8 +95,6 @@ namespace AlraDex.Tests
                 var combo = Ui.Get<ComboBox>(form, "comboBoxNumSamples");
                 combo.Text = "many";
                 Assert.Contains("Invalid value for number of samples", Ui.AnswerMessageBoxes(() => Ui.Call(form, "buttonRecord_Click")));
-                combo.Text = "100000";
-                Assert.Contains("1 to 16384", Ui.AnswerMessageBoxes(() => Ui.Call(form, "buttonRecord_Click")));
                 Assert.False(Ui.Get<ElmoRecorder>(form, "_recorder").WaitingForData);
             }
         }

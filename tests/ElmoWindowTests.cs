@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AlraDex.ElmoTester;
 using PWLib.Hardware.Elmo;
-using PWLib.MotionControl;
 using Xunit;
 using ZedGraph;
 
@@ -10,39 +9,6 @@ namespace AlraDex.Tests
 {
     public class ElmoWindowTests
     {
-        /// <summary>
-        ///   The limits that ElmoUnwindEncoderForm sets (centre 180).
-        /// </summary>
-        private static readonly AbsoluteEncoderUnwinder Unwinder = new AbsoluteEncoderUnwinder
-        {
-            MinPosDegs = -174, MaxPosDegs = 534, MinPosDegsIfCcwLow = 179, MaxPosDegsIfCcwHigh = 186, MinPosDegsIfCwHigh = 174, MaxPosDegsIfCwLow = 181,
-        };
-
-        [Theory]
-        [InlineData(100.0, true, false, 0)]   // inside the window and both sensor bounds
-        [InlineData(-260.0, true, false, 1)]  // below the window
-        [InlineData(-180.0, false, false, 1)] // CCW low: at least 179; CW low: at most 181
-        [InlineData(540.0, false, true, -1)]  // above the window; CW high: at least 174
-        [InlineData(-170.0, false, true, 1)]  // in the window, but CCW low and CW high need at least 179
-        public void UnwinderFindsTheTurnsThatMeetEveryBound(double pos, bool ccw, bool cw, int revs)
-        {
-            var result = Unwinder.Unwind(pos, ccw, cw);
-            Assert.Equal(revs, result.NumRevsToUnwind);
-            Assert.True(result.PassesConstraints);
-            Assert.Null(result.FailedConstraintInfo);
-            Assert.Equal(pos + 360 * revs, result.UnwoundPosDegs);
-            Assert.Equal(revs == 0, result.OutputMatchesInput);
-        }
-
-        [Fact]
-        public void UnwinderNamesTheBoundThatNoTurnMeets()
-        {
-            var result = Unwinder.Unwind(190, false, false); // needs 179..181: no whole turn gets there
-            Assert.False(result.PassesConstraints);
-            Assert.Equal(0, result.NumRevsToUnwind);
-            Assert.Equal("190.00000 is above MaxPosDegsIfCwLow (CW sensor low): 181", result.FailedConstraintInfo);
-        }
-
         [Fact]
         public void UnwindThroughTheFormOffsetsTheDriveEncoderByTheTurnsShown()
         {

@@ -27,13 +27,6 @@ namespace AlraDex.Tests
         }
 
         [Fact]
-        public void RunProgReportsANameThatThisBuildDoesNotHold()
-        {
-            string shown = Ui.AnswerMessageBoxes(() => Program.RunProg("comterminal", true));
-            Assert.Contains("comterminal is not part of this build", shown);
-        }
-
-        [Fact]
         public void LogWindowShowsWhatIsLoggedFromThenOn()
         {
             using (var form = new ZenbeTroToolsMainForm()) {

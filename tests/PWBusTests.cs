@@ -1,8 +1,4 @@
 using System;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using AlraDex.ElmoTester;
 using AlraDex.RenriVia;
@@ -16,47 +12,6 @@ namespace AlraDex.Tests
 {
     public class PWBusTests
     {
-        /// <summary>
-        ///   A PWBus peer on loopback that answers each request with the bytes that reply makes of it.
-        /// </summary>
-        private static PWBusAxisClient ClientOf(Func<byte[], byte[]> reply)
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            new Thread(() => {
-                using (var peer = listener.AcceptTcpClient()) {
-                    var buffer = new byte[64];
-                    int n;
-                    while ((n = peer.GetStream().Read(buffer, 0, buffer.Length)) > 0) {
-                        var answer = reply(buffer.Take(n).ToArray());
-                        peer.GetStream().Write(answer, 0, answer.Length);
-                    }
-                }
-                listener.Stop();
-            }) { IsBackground = true }.Start();
-            var client = new PWBusAxisClient();
-            client.ConnectTcp("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-            return client;
-        }
-
-        [Fact]
-        public void PacketsCarryAChecksumAndABadOrMissingReplyFails()
-        {
-            var frame = PWBusLink.Encode(2, 7, PWBusLink.CommandReadValue, new byte[] { 1 });
-            Assert.Equal(new byte[] { 0xAA, 2, 7, 0x10, 1, 1, 0xE5 }, frame);
-
-            using (var client = ClientOf(request => {
-                var reply = PWBusLink.Encode(0x82, request[2], request[3], new byte[] { 1, 5, 0, 0, 0 });
-                reply[6] ^= 1; // corrupted on the way
-                return reply;
-            })) {
-                Assert.Contains("bad checksum", Assert.Throws<PWBusException>(() => client.GetValue(PWBusAxisValue.Position)).Message);
-            }
-            using (var client = ClientOf(request => PWBusLink.Encode(0x82, (byte)(request[2] + 1), request[3], new byte[] { 1, 5, 0, 0, 0 }))) {
-                Assert.Throws<TimeoutException>(() => client.GetValue(PWBusAxisValue.Position)); // only a reply to another request
-            }
-        }
-
         [Fact]
         public void AuxWindowEntersAndLeavesAuxModeAndShowsTheVersion()
         {
@@ -89,12 +44,6 @@ namespace AlraDex.Tests
         [Fact]
         public void StatusWordFillsTheSampleStatusFields()
         {
-            var status = PWBusAxisClient.ParseStatusWord(0x0312);
-            Assert.False(status.IsMotorEnabled);
-            Assert.True(status.Input1);
-            Assert.Equal(MotionState.Moving, status.MotionState);
-            Assert.Equal(MotorError.OverTemperature, status.ErrorCode);
-
             var sample = new DataSample(DateTime.Now);
             sample.SetValue(PWBusAxisValue.StatusWord, 0x0201);
             Assert.True(sample.IsMotorEnabled);

@@ -67,10 +67,25 @@ namespace AlraDex.ElmoTester
             set { checkBoxLast10Sec.Checked = value; }
         }
 
-        public void SelectXItem(string start) => Select(0, start);
-        public void SelectY1Item(string start) => Select(1, start);
-        public void SelectY2Item(string start) => Select(2, start);
-        public void SelectY3Item(string start) => Select(3, start);
+        public void SelectXItem(string start)
+        {
+            Select(0, start);
+        }
+
+        public void SelectY1Item(string start)
+        {
+            Select(1, start);
+        }
+
+        public void SelectY2Item(string start)
+        {
+            Select(2, start);
+        }
+
+        public void SelectY3Item(string start)
+        {
+            Select(3, start);
+        }
 
         /// <summary>
         /// Chooses the first entry that starts with the text; ApplySelectedIndexes shows it.
@@ -92,7 +107,10 @@ namespace AlraDex.ElmoTester
             }
         }
 
-        private string Selected(int combo) => (string)_combos[combo].SelectedItem;
+        private string Selected(int combo)
+        {
+            return (string)_combos[combo].SelectedItem;
+        }
 
         private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -54,11 +54,17 @@ namespace AlraDex.ElmoTester
             pane.XAxis.MajorGrid.IsVisible = pane.YAxis.MajorGrid.IsVisible = true;
         }
 
-        private Gains ShownGains => new Gains
+        private Gains ShownGains
         {
-            Kp2 = numericKp2.DoubleValue, Ki2 = numericKi2.DoubleValue, Kp3 = numericKp3.DoubleValue,
-            LowPassHz = checkBoxLowPass.Checked ? numericLowPassHz.DoubleValue : 0,
-        };
+            get
+            {
+                return new Gains
+                {
+                    Kp2 = numericKp2.DoubleValue, Ki2 = numericKi2.DoubleValue, Kp3 = numericKp3.DoubleValue,
+                    LowPassHz = checkBoxLowPass.Checked ? numericLowPassHz.DoubleValue : 0,
+                };
+            }
+        }
 
         private void ShowGains(Gains gains)
         {

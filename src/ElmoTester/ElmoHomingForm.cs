@@ -30,13 +30,26 @@ namespace AlraDex.ElmoTester
             numericHomeOffsetDegs.DoubleValue = homeOffsetDegs;
         }
 
-        /// <summary>Azimuth axis with the 32000000 counts encoder.</summary>
-        public void SetAzmNewL600Defaults() => SetDefaults(5, true, 0);
+        /// <summary>
+        /// Azimuth axis with the 32000000 counts encoder.
+        /// </summary>
+        public void SetAzmNewL600Defaults()
+        {
+            SetDefaults(5, true, 0);
+        }
 
-        /// <summary>Azimuth axis with the 18880000 counts encoder.</summary>
-        public void SetAzmDefaults() => SetDefaults(3, true, 0);
+        /// <summary>
+        /// Azimuth axis with the 18880000 counts encoder.
+        /// </summary>
+        public void SetAzmDefaults()
+        {
+            SetDefaults(3, true, 0);
+        }
 
-        public void SetAltDefaults() => SetDefaults(2, false, 0);
+        public void SetAltDefaults()
+        {
+            SetDefaults(2, false, 0);
+        }
 
         private void Status(string text)
         {

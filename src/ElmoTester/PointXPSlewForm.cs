@@ -49,7 +49,10 @@ namespace AlraDex.ElmoTester
             }
         }
 
-        private double Target => _towardsB ? numericTargetBDegs.DoubleValue : numericTargetADegs.DoubleValue;
+        private double Target
+        {
+            get { return _towardsB ? numericTargetBDegs.DoubleValue : numericTargetADegs.DoubleValue; }
+        }
 
         private void MoveToTarget()
         {

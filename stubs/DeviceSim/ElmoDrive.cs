@@ -42,7 +42,6 @@ namespace DeviceSim
 
         public ElmoDrive(int axis)
         {
-            Axis = axis;
             _strings["VR"] = "Elmo sim 01.01.15.00";
             _strings["SN[4]"] = "SIM" + (1000 + axis);
             double countsPerRev = axis == 0 ? 32000000 : 18880000;
@@ -59,8 +58,6 @@ namespace DeviceSim
                 _values[kv.Key] = kv.Value;
             }
         }
-
-        public int Axis { get; }
 
         /// <summary>
         ///   Commands that this drive refuses as unknown, as an older firmware would.
@@ -177,14 +174,11 @@ namespace DeviceSim
         {
             switch (name) {
                 case "PX": return Math.Round(_actPos);
-                case "PY": return Math.Round(_actPos);
-                case "PU": return Math.Round(_actPos);
                 case "DV[3]": return Math.Round(_cmdPos);
                 case "PE": return Math.Round(_cmdPos - _actPos);
                 case "VX": return Math.Round(_actVel);
                 case "DV[2]": return Math.Round(_cmdVel);
                 case "SO": return Get0("MO");
-                case "MS": return _motion == Motion.Idle ? 0 : 2;
                 case "SR": return StatusRegister();
                 case "IQ": return Math.Round((_cmdPos - _actPos) * 0.0001 + _actVel * 1e-7, 4);
                 case "ID": return 0;
@@ -218,9 +212,8 @@ namespace DeviceSim
             if (bracket < 0) { return false; }
             switch (name.Substring(0, bracket)) {
                 case "KV": case "KP": case "KI": case "FF": case "HM": case "HF": case "UI": case "UF": case "OB": case "IB":
-                case "NF": case "NT": case "ET": case "CA": case "ER": case "CL": case "PL": case "VH": case "VL": case "XP":
-                case "AN": case "RC": case "RG": case "RV": case "RP": case "RR": case "WS": case "OV": case "SN": case "DV":
-                case "LL": case "HL": case "EC": case "RM": case "TW": case "GS": case "EA": case "HO":
+                case "NF": case "NT": case "ET": case "CA": case "ER": case "CL": case "PL": case "VH": case "VL":
+                case "AN": case "RG": case "RV": case "RP": case "RR": case "WS": case "OV": case "SN": case "DV": case "EA": case "HO":
                     return true;
             }
             return false;
@@ -256,10 +249,6 @@ namespace DeviceSim
                 case "PA":
                     _lastSetWasJog = false;
                     break;
-                case "PR":
-                    _lastSetWasJog = false;
-                    _values["PA"] = _cmdPos + value;
-                    return;
                 case "SR": case "VR": case "VX": case "PE": case "SO": case "IQ":
                     throw new DriveError(ErrorBadSyntax);
                 case "RR":

@@ -24,7 +24,6 @@ namespace DeviceSim
         {
             [1] = "IQ", [2] = "ID", [3] = "DV[3]", [5] = "VX", [6] = "PX", [10] = "PE", [111] = "DV[2]", [112] = "IP", [113] = "SR",
         };
-        public const int RecorderMaxSamples = 16384;
         private const int RecorderChunk = 128;
 
         private readonly List<double>[] _channels = { new List<double>(), new List<double>() };
@@ -41,7 +40,7 @@ namespace DeviceSim
             _status = 0;
             if (value == 0) { return; }
             int length = (int)Get0("RL");
-            if (length < 1 || length > RecorderMaxSamples || !RecorderVariables.ContainsKey((int)Get0("RV[1]"))) {
+            if (length < 1 || !RecorderVariables.ContainsKey((int)Get0("RV[1]"))) {
                 throw new DriveError(ErrorBadSyntax);
             }
             _status = Get0("RP[1]") == 0 ? 2 : 1;

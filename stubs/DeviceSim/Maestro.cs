@@ -139,7 +139,6 @@ namespace DeviceSim
             switch (id) {
                 case 1: return 1;        // user position unit
                 case 3: return 10000;    // tracking error
-                case 9: return 0;
                 default: return 0;
             }
         }

@@ -23,7 +23,7 @@ namespace PWLib.Hardware.Efa
         public MotorError ErrorCode;
     }
 
-    public class PWBusAxisClient : PWBusBaseController, IDisposable
+    public class PWBusAxisClient : PWBusBaseController
     {
         private IDisposable _connection;
         private PWBusLink _link;
@@ -61,11 +61,6 @@ namespace PWLib.Hardware.Efa
             _connection?.Dispose();
             _connection = null;
             _link = null;
-        }
-
-        public void Dispose()
-        {
-            Disconnect();
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace PWLib.Hardware.Efa
             _stream = stream;
         }
 
-        public int TimeoutMs { get; set; } = 500;
+        public int TimeoutMs { get; } = 500;
 
         public static byte Checksum(byte[] frame, int start, int count)
         {

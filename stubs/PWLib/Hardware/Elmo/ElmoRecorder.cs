@@ -9,7 +9,6 @@ namespace PWLib.Hardware.Elmo
 {
     public class ElmoRecorder
     {
-        public const int MaxSamples = 16384;
         private const int Chunk = 128;
         private readonly ElmoCommSession _elmo;
         private int _ts;
@@ -42,9 +41,6 @@ namespace PWLib.Hardware.Elmo
         /// </summary>
         public void BeginRecording(int var1, int var2, int trigVar, int intervalTenthMsec, int numSamples)
         {
-            if (numSamples < 1 || numSamples > MaxSamples) {
-                throw new ArgumentOutOfRangeException(nameof(numSamples), $"The recorder takes 1 to {MaxSamples} samples, not {numSamples}");
-            }
             if (_ts == 0) { ForceReadTS(); }
             int gap = Math.Max(1, (int)Math.Round(intervalTenthMsec * 100.0 / _ts));
             _elmo.ClearRequests();

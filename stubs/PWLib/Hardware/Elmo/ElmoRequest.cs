@@ -16,11 +16,9 @@ namespace PWLib.Hardware.Elmo
         public ElmoRequest(string command, ResponseType type)
         {
             Command = command;
-            Type = type;
         }
 
         public string Command { get; }
-        public ResponseType Type { get; }
         public bool HasReceivedEchoBytes { get; internal set; }
         public bool HasReceivedResponse { get; internal set; }
         public bool HasError { get; internal set; }
