@@ -19,30 +19,6 @@ namespace AlraDex.Tests
     /// </summary>
     public class ElmoMotionWindowTests
     {
-        private static void Until(Func<bool> done, Action tick, int seconds = 10)
-        {
-            var end = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < end) {
-                Thread.Sleep(50);
-                tick();
-            }
-            Assert.True(done());
-        }
-
-        /// <summary>
-        ///   Puts the axis at the physical angle quickly.
-        /// </summary>
-        private static void MoveTo(DeviceSim.ElmoDrive drive, double degs)
-        {
-            drive.Execute("MO=1");
-            drive.Execute("AC=1e12");
-            drive.Execute("DC=1e12");
-            drive.Execute("SP=1e10");
-            drive.Execute("PA=" + Math.Round(degs / 360 * drive.CountsPerRev));
-            drive.Execute("BG");
-            Thread.Sleep(400);
-        }
-
         [Fact]
         public void FindHomeLeavesTheIndexAtTheHomeOffset()
         {
@@ -55,7 +31,7 @@ namespace AlraDex.Tests
                 Ui.Get<ucDoubleUpDown>(form, "numericHomeOffsetDegs").DoubleValue = 10;
                 form.FindHome();
                 var timer = Ui.Get<System.Windows.Forms.Timer>(form, "timerHoming");
-                Until(() => !timer.Enabled, () => Ui.Call(form, "timerHoming_Tick"));
+                Ui.Until(() => !timer.Enabled, () => Ui.Call(form, "timerHoming_Tick"));
 
                 Assert.Equal(1, sim.Drive0.Get("HF[2]"));
                 Assert.Equal(888889, sim.Drive0.IndexReading, 0);
@@ -68,12 +44,12 @@ namespace AlraDex.Tests
         {
             using (var sim = new Sim())
             using (var form = new ElmoFindNoWrapForm(sim.ConnectTcp())) {
-                MoveTo(sim.Drive0, 170);
+                Sim.MoveTo(sim.Drive0, 170);
                 sim.Drive0.Execute("AC=32000000");
                 Ui.Get<ucDoubleUpDown>(form, "numericSpeedDegsPerSec").DoubleValue = 20;
                 Ui.Call(form, "buttonStart_Click");
                 var log = Ui.Get<TextBox>(form, "textBoxLog");
-                Until(() => log.Text.Contains("CW sensor went high"), () => {
+                Ui.Until(() => log.Text.Contains("CW sensor went high"), () => {
                     int ip = (int)sim.Drive0.Get("IP");
                     form.CwSensor = (ip & (1 << 16)) != 0;
                     form.CcwSensor = (ip & (1 << 17)) != 0;
@@ -98,7 +74,7 @@ namespace AlraDex.Tests
                 Ui.Get<ucDoubleUpDown>(form, "numericSpeedDegsPerSec").DoubleValue = 90;
                 Ui.Call(form, "buttonStart_Click");
                 var slews = Ui.Get<Label>(form, "labelSlews");
-                Until(() => slews.Text == "Slews: 3", () => {
+                Ui.Until(() => slews.Text == "Slews: 3", () => {
                     form.PosTicks = (int)sim.Drive0.Get("PX");
                     Ui.Call(form, "timerRefresh_Tick");
                 });

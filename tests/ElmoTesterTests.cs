@@ -219,9 +219,7 @@ namespace AlraDex.Tests
                 Ui.Get<ucDoubleUpDown>(homing, "numericSpeedDegsPerSec").DoubleValue = 90;
                 Ui.Call(form, "buttonFindHome_Click");
                 var timer = Ui.Get<System.Windows.Forms.Timer>(homing, "timerHoming");
-                for (var end = DateTime.Now.AddSeconds(8); timer.Enabled && DateTime.Now < end; Thread.Sleep(50)) {
-                    Ui.Call(homing, "timerHoming_Tick");
-                }
+                Ui.Until(() => !timer.Enabled, () => Ui.Call(homing, "timerHoming_Tick"), 8);
                 Assert.Contains("Homed", Ui.Get<TextBox>(homing, "textBoxStatus").Text);
             }
         }
@@ -242,8 +240,7 @@ namespace AlraDex.Tests
                 foreach (int turn in new[] { 1, 2 }) {
                     Ui.Call(form, "buttonArmIndexTrigger_Click");
                     Ui.Call(form, "timerRefresh_Tick");
-                    foreach (string command in new[] { "MO=1", "AC=1e12", "DC=1e12", "SP=1e10", "PA=" + turn * 32000000, "BG" }) { sim.Drive0.Execute(command); }
-                    Thread.Sleep(400); // across the index at 45 degs
+                    Sim.MoveTo(sim.Drive0, 360 * turn); // across the index at 45 degs
                     Ui.Call(form, "timerRefresh_Tick");
                 }
                 Assert.Equal("Capture at 4000000\nCapture at 36000000, 32000000 counts (360.0000 degs) from the previous\n", captures.Text.Replace("\r", ""));

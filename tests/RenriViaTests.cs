@@ -31,8 +31,7 @@ namespace AlraDex.Tests
                 Ui.Call(form, "buttonEncoderCompare_Click");
                 var compare = Application.OpenForms.OfType<ElmoEncoderCompareForm>().Single();
 
-                foreach (string command in new[] { "MO=1", "AC=1e12", "DC=1e12", "SP=1e10", "PA=16000000", "BG" }) { sim.Drive0.Execute(command); }
-                Thread.Sleep(400); // half a turn
+                Sim.MoveTo(sim.Drive0, 180); // half a turn
                 sim.Drive0.Set("PX", 0); // the drive's encoder only
                 Ui.Call(form, "timerRefresh_Tick");
                 Assert.Contains("Position: 1818624 counts (180.00000 degs)", Ui.Get<TextBox>(form, "textBoxSample").Text);

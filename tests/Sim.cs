@@ -20,6 +20,20 @@ namespace AlraDex.Tests
 
         public DeviceSim.ElmoDrive Drive0 => Simulator.Drives[0];
 
+        /// <summary>
+        ///   Puts the axis at the physical angle quickly.
+        /// </summary>
+        public static void MoveTo(DeviceSim.ElmoDrive drive, double degs)
+        {
+            drive.Execute("MO=1");
+            drive.Execute("AC=1e12");
+            drive.Execute("DC=1e12");
+            drive.Execute("SP=1e10");
+            drive.Execute("PA=" + Math.Round(degs / 360 * drive.CountsPerRev));
+            drive.Execute("BG");
+            Thread.Sleep(400);
+        }
+
         public ElmoCommSession ConnectTcp(int axis = 0)
         {
             var elmo = new ElmoCommSession();

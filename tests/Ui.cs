@@ -113,6 +113,19 @@ namespace AlraDex.Tests
         }
 
         /// <summary>
+        ///   Calls tick every 50 ms until done, for at most the given seconds; done must then hold.
+        /// </summary>
+        public static void Until(Func<bool> done, Action tick, int seconds = 10)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end) {
+                System.Threading.Thread.Sleep(50);
+                tick();
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
         ///   Lets the form's timers and posted calls run for a while.
         /// </summary>
         public static void Pump(int milliseconds)
