@@ -19,11 +19,7 @@ namespace AlraDex.Tests
         {
             Ui.Call(form, "buttonRecord_Click");
             var recorder = Ui.Get<ElmoRecorder>(form, "_recorder");
-            for (int i = 0; i < 100 && recorder.WaitingForData; i++) {
-                System.Threading.Thread.Sleep(50);
-                Ui.Call(form, "timerRefresh_Tick");
-            }
-            Assert.False(recorder.WaitingForData);
+            Ui.Until(() => !recorder.WaitingForData, () => Ui.Call(form, "timerRefresh_Tick"), 5);
         }
 
         [Fact]

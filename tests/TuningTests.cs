@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
-using System.Threading;
 using System.Windows.Forms;
 using AlraDex.ElmoTester;
 using PWLib.UserControls;
@@ -44,10 +43,7 @@ namespace AlraDex.Tests
                     Ui.Get<ucDoubleUpDown>(sweep, "numericPoints").DoubleValue = 2;
                     Ui.Call(sweep, "buttonStart_Click");
                     var timer = Ui.Get<System.Windows.Forms.Timer>(sweep, "timerSweep");
-                    for (int i = 0; i < 200 && timer.Enabled; i++) {
-                        Thread.Sleep(50);
-                        Ui.Call(sweep, "timerSweep_Tick");
-                    }
+                    Ui.Until(() => !timer.Enabled, () => Ui.Call(sweep, "timerSweep_Tick"));
                     var points = Ui.Get<List<FrequencyResponsePoint>>(sweep, "_points");
                     Assert.Equal(2, points.Count);
                     Assert.InRange(points[0].GainDb, -0.4, -0.1);   // 5 Hz through the 20 Hz loop
