@@ -24,6 +24,7 @@ namespace PWLib.Hardware.Elmo
         private readonly object _sync = new object();
         private readonly List<ElmoRequest> _requests = new List<ElmoRequest>();
         private readonly StringBuilder _received = new StringBuilder();
+        private readonly byte[] _readBuffer = new byte[65536];
         private Link _link;
 
         public ElmoCommSession()
@@ -260,7 +261,6 @@ namespace PWLib.Hardware.Elmo
 
         private string NextToken(Link link, DateTime deadline)
         {
-            var buffer = new byte[65536];
             while (true) {
                 string text = _received.ToString();
                 int end = text.IndexOf(';');
@@ -270,8 +270,8 @@ namespace PWLib.Hardware.Elmo
                 }
                 int wait = (int)(deadline - DateTime.UtcNow).TotalMilliseconds;
                 if (wait <= 0) { return null; }
-                int n = link.Read(buffer, wait);
-                _received.Append(Encoding.ASCII.GetString(buffer, 0, n));
+                int n = link.Read(_readBuffer, wait);
+                _received.Append(Encoding.ASCII.GetString(_readBuffer, 0, n));
             }
         }
 
@@ -280,8 +280,7 @@ namespace PWLib.Hardware.Elmo
         /// </summary>
         private void Drain()
         {
-            var buffer = new byte[4096];
-            while (_link.Read(buffer, 20) > 0) { }
+            while (_link.Read(_readBuffer, 20) > 0) { }
             _received.Clear();
         }
 
