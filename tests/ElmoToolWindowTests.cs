@@ -209,8 +209,7 @@ namespace AlraDex.Tests
                 sim.Drive0.Execute("MO=1");
                 sim.Drive0.Execute("JV=3200000");
                 sim.Drive0.Execute("BG");
-                Thread.Sleep(1000);
-                Ui.Call(form, "timerRefresh_Tick");
+                for (int i = 0; i < 20; i++) { Thread.Sleep(50); Ui.Call(form, "timerRefresh_Tick"); } // polled as its timer does
                 string largest = Control<Label>(form, "labelLargest").Text;
                 Assert.InRange(double.Parse(largest.Split(':')[1]), 10000, 30000); // about the velocity over the loop's bandwidth
                 sim.Drive0.Execute("ST");
