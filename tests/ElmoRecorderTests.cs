@@ -55,6 +55,8 @@ namespace AlraDex.Tests
                 Ui.Get<ComboBox>(form, "comboBoxNumSamples").SelectedIndex = 3; // 1024
                 Ui.Answer<InputPromptDialog>(() => Ui.Call(form, "generateArtificialDataToolStripMenuItem_Click"), dlg => Ui.Type(dlg, 1.0, 125.0, 10.0));
                 Assert.Contains("Peak frequency: 125.00 Hz", Ui.Get<TextBox>(form, "textBoxData").Text);
+                var spectrumWindow = Ui.Get<PWLibForms.Forms.SpectrumAnalyzerForm>(form, "_spectrumForm");
+                Assert.Equal(513, Ui.Get<LineItem>(spectrumWindow, "_line").Points.Count); // the window plots the same samples
             }
         }
 

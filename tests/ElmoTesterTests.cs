@@ -76,8 +76,10 @@ namespace AlraDex.Tests
             using (var form = new ElmoTesterForm()) {
                 var ethernet = Ui.Get<ElmoEthernetConnectionForm>(form, "_connectEthernetForm");
                 ethernet.NumRequestsToBundle = 5;
+                Ui.Get<CheckBox>(ethernet, "checkBoxDisableNaglesAlgorithm").Checked = true;
                 ConnectTcp(form, sim);
                 Assert.Equal(5, Session(form).MaxRequestsToBundle);
+                Assert.True(Ui.Get<System.Net.Sockets.Socket>(Ui.Get<object>(Session(form), "_link"), "_socket").NoDelay);
                 Assert.Equal(Color(System.Drawing.Color.Lime), Color(Ui.Get<Button>(form, "buttonConnectIpAddress").BackColor));
                 Ui.Call(form, "buttonDisconnect_Click");
             }
@@ -306,6 +308,23 @@ namespace AlraDex.Tests
         }
 
         [Fact]
+        public void SlewingWindowOpenedBeforeConnectingUsesTheDrivesCountsPerRev()
+        {
+            using (var sim = new Sim())
+            using (var form = new ElmoTesterForm()) {
+                Ui.Call(form, "pointXPSlewingToolStripMenuItem_Click");
+                ConnectTcp(form, sim, 1); // 18880000 counts a turn
+                var slew = Ui.Get<PointXPSlewForm>(form, "_pxpForm");
+                sim.Simulator.Drives[1].Execute("MO=1");
+                Ui.Get<ucDoubleUpDown>(slew, "numericTargetADegs").DoubleValue = 90;
+                Assert.Equal("", Ui.AnswerMessageBoxes(() => Ui.Call(slew, "buttonStart_Click")));
+                Assert.Equal(18880000 / 4, sim.Simulator.Drives[1].Get("PA"));
+                Ui.Call(slew, "buttonStop_Click");
+                slew.Close();
+            }
+        }
+
+        [Fact]
         public void EveryToolsAndGraphEntryOpensItsWindow()
         {
             using (var sim = new Sim())
@@ -355,6 +374,12 @@ namespace AlraDex.Tests
                     () => Ui.Answer<InputPromptDialog>(() => Ui.Call(form, "SetTSValueToolStripMenuItem_Click"), dlg => Ui.Type(dlg, 95)),
                     DialogResult.Yes);
                 Assert.Contains("Save all settings to flash?", asked);
+                Assert.Equal(95, sim.Drive0.Get("TS"));
+                Assert.Equal(1, sim.Drive0.Get("MO"));
+
+                sim.Drive0.RefusedCommands.Add("TS=90"); // the write fails: the error is shown and the motor is on again
+                Ui.AnswerMessageBoxes(() => Ui.Answer<InputPromptDialog>(() => Ui.Call(form, "SetTSValueToolStripMenuItem_Click"), dlg => Ui.Type(dlg, 90)));
+                Assert.Contains("Drive error", Notifications(form));
                 Assert.Equal(95, sim.Drive0.Get("TS"));
                 Assert.Equal(1, sim.Drive0.Get("MO"));
             }

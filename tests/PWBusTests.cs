@@ -22,6 +22,9 @@ namespace AlraDex.Tests
                 autoDetect.Checked = true;
                 Assert.Contains("No Elmo drive was found", Ui.AnswerMessageBoxes(() => Ui.Call(form, "ButtonConnect_Click")));
 
+                Ui.Call(form, "TimerRefresh_Tick");
+                Assert.False(Ui.Get<Button>(form, "buttonEnterAux").Enabled || Ui.Get<Button>(form, "buttonExitAux").Enabled);
+
                 autoDetect.Checked = false;
                 Ui.Get<ucComPortSelector>(form, "comPortSelectorAxis0").SelectedPort = socat.PortName;
                 Ui.Call(form, "ButtonConnect_Click");
@@ -38,6 +41,7 @@ namespace AlraDex.Tests
                 Ui.Call(form, "ButtonDisconnect_Click");
                 Ui.Call(form, "TimerRefresh_Tick");
                 Assert.True(Ui.Get<Button>(form, "buttonConnect").Enabled);
+                Assert.False(Ui.Get<Button>(form, "buttonEnterAux").Enabled || Ui.Get<Button>(form, "buttonExitAux").Enabled);
             }
         }
 

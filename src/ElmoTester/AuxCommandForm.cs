@@ -55,6 +55,7 @@ namespace AlraDex.ElmoTester
 
             _auxComm    = null;
             _lMountBoard = null;
+            ucPWBusBaseControllerInterface.Controller = null;
         }
 
         private void ButtonEnterAux_Click(object sender, EventArgs e)
@@ -75,6 +76,8 @@ namespace AlraDex.ElmoTester
 
             buttonDisconnect.Enabled = connected;
             buttonConnect.Enabled = !connected;
+            buttonEnterAux.Enabled = connected;
+            buttonExitAux.Enabled = connected;
             // With auto-detect on, the selector stays disabled because Connect would overwrite its
             // port anyway.
             comPortSelectorAxis0.Enabled = !connected && !checkBoxAutoDetectPort.Checked;

@@ -391,7 +391,7 @@ namespace AlraDex.ElmoTester {
         }
 
         private void generateArtificialDataToolStripMenuItem_Click(object sender, EventArgs e) {
-            int sampleIntervalMsec = numericSamplingTimeMsec.IntValue;
+            double sampleIntervalMsec = numericSamplingTimeMsec.DoubleValue;
             int numSamples;
             try {
                 numSamples = TryGetNumSamples();
@@ -408,8 +408,8 @@ namespace AlraDex.ElmoTester {
             double amp = (double)inputs[2];
 
             // The second argument uses the same ×10 interval units that are sent when recording.
-            var rec = new ElmoRecorderResponse(100, sampleIntervalMsec * 10);
-            rec.TimeSampleMultiplier = 1;  // samples in whole milliseconds are created below
+            var rec = new ElmoRecorderResponse(100, MathUtil.RoundInt(sampleIntervalMsec * 10));
+            rec.TimeSampleMultiplier = 1;  // samples at the set interval are created below
             rec.Values = new double[numSamples];
             for (int i = 0; i < numSamples; i++) {
                 // The value is amp·sin(2π·f·t) + dc, with t = i·interval/1000 seconds. At 1 ms and

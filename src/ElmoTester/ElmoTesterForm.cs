@@ -113,6 +113,7 @@ namespace AlraDex.ElmoTester
             _connectEthernetForm.ConnectClicked += () =>
             {
                 WriteConfig();
+                ResetMotorFaults();
                 _systemTesterForm.SetAvailableAxes(PWLibForms.SystemTester.TestAxisId.Azimuth, PWLibForms.SystemTester.TestAxisId.Altitude);
                 return ConnectAndUpdate(_connectEthernetForm.IpAddress, _connectEthernetForm.Port, _connectEthernetForm.UseUdp);
             };
@@ -454,6 +455,10 @@ namespace AlraDex.ElmoTester
 
             _axisCountsPerRev = _elmo.GetInt("CA[18]");
             SetDataGrid(rowCountsPerRev, 1, _axisCountsPerRev);
+            if (_pxpForm != null)
+            {
+                _pxpForm.AxisCountsPerRev = _axisCountsPerRev;
+            }
         }
 
 
@@ -945,9 +950,8 @@ namespace AlraDex.ElmoTester
                         // degs.
                         double captureDegs = 360.0 * captureVal / _axisCountsPerRev;
                         this.labelCapturedEncoderValue.Text = string.Format("{0} ({1:0.0000} degs)", captureVal, captureDegs);
+                        _indexMarkCheckerForm.UpdateStatus(parsedSr.IsHomeCaptureActive, captureVal);
                     }
-
-                    _indexMarkCheckerForm.UpdateStatus(parsedSr.IsHomeCaptureActive, EncoderCaptureReq.ResponseAsInt);
                 }
             }
         }
@@ -1547,11 +1551,20 @@ namespace AlraDex.ElmoTester
                 currentQuestionableSetting = 101;
             }
 
-            int currentValue = _elmo.GetInt("TS");
+            int currentValue;
+            try
+            {
+                currentValue = _elmo.GetInt("TS");
+            }
+            catch (Exception x)
+            {
+                Notification.Error(x.Message, exception: x);
+                return;
+            }
             string axisStr = (_isAltAxis) ? "altitude" : "azimuth"; 
             string strPrompt = $"Currently TS={currentValue}. For {axisStr} it should be {currentQuestionableSetting}. New value:";
 
-            PWLib.Forms.InputPromptDialog dlg = new PWLib.Forms.InputPromptDialog();
+            using PWLib.Forms.InputPromptDialog dlg = new PWLib.Forms.InputPromptDialog();
             dlg.PromptText = strPrompt;
             dlg.ValidateInt = true;
             dlg.InputInt = currentQuestionableSetting;
@@ -1568,11 +1581,21 @@ namespace AlraDex.ElmoTester
                 _elmo.SetValue("MO", 0);
             }
 
-            _elmo.SetValue("TS", dlg.InputInt);
-
-            if (turnMotorOn)
+            try
             {
-                _elmo.SetValue("MO", 1);
+                _elmo.SetValue("TS", dlg.InputInt);
+            }
+            catch (Exception x)
+            {
+                Notification.Error(x.Message, exception: x);
+                return;
+            }
+            finally
+            {
+                if (turnMotorOn)
+                {
+                    _elmo.SetValue("MO", 1);
+                }
             }
 
             var result = MessageBox.Show("Save all settings to flash?", "Save to flash", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -1591,8 +1614,9 @@ namespace AlraDex.ElmoTester
 
 
         /// <summary>
-        /// Created on first use and then reused. AxisCountsPerRev and IsAltAxis are copied in only
-        /// at creation; afterwards only IsAltAxis is updated by the connect handlers.
+        /// Created on first use and then reused. AxisCountsPerRev and IsAltAxis are copied in at
+        /// creation; afterwards ConnectCommon updates AxisCountsPerRev and the connect handlers
+        /// IsAltAxis.
         /// </summary>
         private void pointXPSlewingToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -38,10 +38,8 @@ namespace AlraDex.ElmoTester
             {
                 return;
             }
-            if (_countsPerRev == 0)
-            {
-                _countsPerRev = _elmo.GetInt("CA[18]");
-            }
+            // Read at each capture, so a later connection to another drive uses that drive's value.
+            _countsPerRev = _elmo.GetInt("CA[18]");
             string line = "Capture at " + captureValue;
             if (_lastCapture.HasValue)
             {

@@ -40,7 +40,10 @@ namespace PWLibForms.Controls
 
         private void ShowVersion()
         {
-            if (_controller == null) { return; }
+            if (_controller == null) {
+                _version.Text = "Firmware: (not connected)";
+                return;
+            }
             try {
                 _version.Text = "Firmware: " + _controller.GetFirmwareVersion();
             }
