@@ -57,6 +57,11 @@ namespace AlraDex.Tests
         public void ConnectReadsTheControllerAndDisconnects()
         {
             using (var s = new Session(connect: false)) {
+                s.Get<NumericUpDown>("numericVelocity").Value = 10;
+                s.Get<RadioButton>("radioCounts").Checked = true; // no counts per rev yet: the values stay
+                s.Get<RadioButton>("radioDegs").Checked = true;
+                Assert.Equal(10, s.Get<NumericUpDown>("numericVelocity").Value);
+
                 Ui.Get<TextBox>(s.Form, "textBoxIP").Text = "127.0.0.x";
                 Assert.Contains("Error parsing remote IP address", Ui.AnswerMessageBoxes(() => s.Click("buttonConnect_Click")));
 

@@ -1173,6 +1173,10 @@ namespace AlraDex.MaestroTester
         private void UpdateMoveUnits()
         {
             double convertUnitsScale = DegsToCounts(SelectedAxisIndex, 1.0);
+            if (convertUnitsScale == 0)
+            {
+                convertUnitsScale = 1;  // no counts per degree known yet: the values are kept as they are
+            }
             int decimalPlaces;
             if (radioCounts.Checked)
             {
@@ -1212,8 +1216,11 @@ namespace AlraDex.MaestroTester
 
         private void getCycleTimeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            uint cycleTime = MMCConnection.ReadGlobalBoolParameter(_maestroHandle, ElmoMotionControl.GMAS.EASComponents.MMCLibDotNET.MMC_BOOLEAN_PARAMETER_LIST_ENUM.MMC_SYNCP_CYCLE_TIME, 0, (byte)MMC_CONNECTION_ACCESS_ENUM.MMC_OWNER);
-            Log("Cycle time: " + cycleTime.ToString());
+            ReportOnError(() =>
+            {
+                uint cycleTime = MMCConnection.ReadGlobalBoolParameter(_maestroHandle, ElmoMotionControl.GMAS.EASComponents.MMCLibDotNET.MMC_BOOLEAN_PARAMETER_LIST_ENUM.MMC_SYNCP_CYCLE_TIME, 0, (byte)MMC_CONNECTION_ACCESS_ENUM.MMC_OWNER);
+                Log("Cycle time: " + cycleTime.ToString());
+            });
         }
 
         private void sDOGetTimestampToolStripMenuItem_Click(object sender, EventArgs e)
