@@ -92,6 +92,22 @@ namespace AlraDex.Tests
                 Assert.Equal("Local time,PWBus counts,PWBus degs,Elmo counts,Elmo degs,Delta arcsec,Delta degs", lines[0]);
                 Assert.Equal(3, lines.Length);
                 Assert.StartsWith("1818625,", lines[2].Split(new[] { ',' }, 2)[1]);
+
+                // Set encoder while an earlier queued action still runs: it runs next, with the typed value.
+                var monitor = Ui.Get<object>(compare, "_elmoThread");
+                var running = new ManualResetEvent(false);
+                Ui.Call(monitor, "RunOnThread", new Action<PWLib.Hardware.Elmo.ElmoCommSession>(elmo => { running.Set(); Thread.Sleep(300); }));
+                Assert.True(running.WaitOne(2000));
+                Ui.Get<ucDoubleUpDown>(compare, "numericSetElmoEncoderValue").DoubleValue = 12345;
+                Ui.Call(compare, "buttonSetElmoEncoder_Click");
+                Ui.Until(() => sim.Simulator.Drives[1].Get("PX") == 12345, () => { });
+
+                // A failed read stops the monitor: the port is closed and the form offers Connect again.
+                Ui.Call(compare, "timerRefresh_Tick");
+                Assert.False(Ui.Get<Button>(compare, "buttonConnect").Enabled);
+                sim.Simulator.Drives[1].RefusedCommands.Add("PX");
+                Ui.Until(() => Ui.Get<Button>(compare, "buttonConnect").Enabled, () => Ui.Call(compare, "timerRefresh_Tick"));
+                Assert.Null(Ui.Get<object>(monitor, "_elmo"));
                 Ui.Call(compare, "buttonDisconnect_Click");
             }
         }

@@ -345,10 +345,11 @@ namespace AlraDex.RenriVia
         private void buttonSetElmoEncoder_Click(object sender, EventArgs e)
         {
             // Queued to the monitor thread, so serial access to the controller stays on that one
-            // thread.
+            // thread. The value is read here, on the UI thread.
+            int counts = numericSetElmoEncoderValue.IntValue;
             _elmoThread.RunOnThread((elmo) =>
             {
-                ElmoController.SetEncoderCounts(elmo, numericSetElmoEncoderValue.IntValue );
+                ElmoController.SetEncoderCounts(elmo, counts);
             });
         }
 

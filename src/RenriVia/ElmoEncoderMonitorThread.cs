@@ -58,21 +58,24 @@ namespace AlraDex.RenriVia {
                 // Any error ends the polling loop and is kept for callers to read.
                 LastException = ex;
             }
+            finally {
+                // Also after an error, so the port is closed and callers see the monitor stopped.
+                _elmo.Disconnect();
+                _elmo = null;
+                IsConnected = false;
+            }
         }
 
         private void MainLoop() {
             while(!_disconnectRequested) {
-                if(_runOnThread != null) {
-                    _runOnThread(_elmo);
-                    // Cleared only after the action returns; if it throws, the loop ends and the
-                    // exception lands in LastException.
-                    _runOnThread = null;
+                // Taken before it runs, so an action queued meanwhile waits for the next pass; if it
+                // throws, the loop ends and the exception lands in LastException.
+                var action = Interlocked.Exchange(ref _runOnThread, null);
+                if(action != null) {
+                    action(_elmo);
                 }
                 LastEncoderValue = _elmo.GetInt("PX");
             }
-            IsConnected = false;
-            _elmo.Disconnect();
-            _elmo = null;
         }
     }
 }
