@@ -14,7 +14,6 @@ namespace AlraDex.ElmoTester
         private bool _wasActive;
         private int _armedValue;
         private int? _lastCapture;
-        private int _countsPerRev;
 
         public IndexMarkCheckerForm(ElmoCommSession elmo)
         {
@@ -39,12 +38,12 @@ namespace AlraDex.ElmoTester
                 return;
             }
             // Read at each capture, so a later connection to another drive uses that drive's value.
-            _countsPerRev = _elmo.GetInt("CA[18]");
+            int countsPerRev = _elmo.GetInt("CA[18]");
             string line = "Capture at " + captureValue;
             if (_lastCapture.HasValue)
             {
                 int difference = captureValue - _lastCapture.Value;
-                line += string.Format(", {0} counts ({1:0.0000} degs) from the previous", difference, 360.0 * difference / _countsPerRev);
+                line += string.Format(", {0} counts ({1:0.0000} degs) from the previous", difference, 360.0 * difference / countsPerRev);
             }
             _lastCapture = captureValue;
             textBoxCaptures.AppendText(line + Environment.NewLine);
