@@ -411,10 +411,10 @@ namespace AlraDex.ElmoTester
                 }
                 else
                 {
-                    bool tcpDisbleDA = _connectEthernetForm.TcpDisableDelayedAck;
+                    bool tcpDisableDelayedAck = _connectEthernetForm.TcpDisableDelayedAck;
                     bool tcpNoDelay = _connectEthernetForm.TcpNoDelay;
                     _elmo.DefaultTimeoutMsec = 500;
-                    _elmo.ConnectTcp(ipAddress, tcpPort, tcpDisbleDA, tcpNoDelay);
+                    _elmo.ConnectTcp(ipAddress, tcpPort, tcpDisableDelayedAck, tcpNoDelay);
                 }
                 ConnectCommon();
                 // The bundle size from the connection form is applied only after ConnectCommon, so
@@ -578,8 +578,8 @@ namespace AlraDex.ElmoTester
             // into the message so the operator sees every accepted value.
             if (!acceptableChecksums.Contains(checksum))
             {
-                string sChk = string.Join(", ", acceptableChecksums.Select(x => x.ToString()).ToArray());
-                warnings.Add($"Need to load on-board user program. Current checksum: {checksum}. Acceptable checksums: {sChk}");
+                string acceptableList = string.Join(", ", acceptableChecksums.Select(x => x.ToString()).ToArray());
+                warnings.Add($"Need to load on-board user program. Current checksum: {checksum}. Acceptable checksums: {acceptableList}");
             }
 
             // Check homing
@@ -692,11 +692,11 @@ namespace AlraDex.ElmoTester
                 // Worked example with 32000000 counts per rev: PE = 100 counts gives 100 /
                 // 32000000 * 360 = 0.001125 degs, times 3600 = 4.05 arcsec.
                 double encPosErrDegs = encPosErrCounts / _axisCountsPerRev * 360;
-                double encPosErrAcsec = encPosErrDegs * 3600;
+                double encPosErrArcsec = encPosErrDegs * 3600;
                 // The stats window is capped at one second by MaxAgeSeconds, so the RMS row
                 // reflects roughly the last second of ticks, not the whole session.
-                _posErrorStats.Add((encPosErrAcsec));
-                _oscillationDetectorForm.AddPositionErrorArcsec(encPosErrAcsec);
+                _posErrorStats.Add(encPosErrArcsec);
+                _oscillationDetectorForm.AddPositionErrorArcsec(encPosErrArcsec);
 
                 SetDataGrid(rowConnectionTimeSeconds, 1, _connectionDuration.Elapsed.TotalSeconds);
                 SetDataGrid(rowNumRequests, 1, _elmo.NumRequests);
@@ -714,7 +714,7 @@ namespace AlraDex.ElmoTester
                 double encPosDegrees = EnPosCountsReq.ResponseAsDouble / _axisCountsPerRev * 360;
                 _unwindEncoderForm.PosDegs = encPosDegrees;
                 SetDataGrid(rowPositionDegs, 1, string.Format("{0:0.00000}", encPosDegrees));
-                SetDataGrid(rowPositionErrorArcsec, 1, string.Format("{0:0.00}", encPosErrAcsec));
+                SetDataGrid(rowPositionErrorArcsec, 1, string.Format("{0:0.00}", encPosErrArcsec));
                 SetDataGrid(rowPositionErrorRmsArcsec, 1, string.Format("{0:0.00}", _posErrorStats.Rms));
                 double velCountsPerSec = VelCountsPerSecReq.ResponseAsDouble;
                 // Example: VX = 1000000 counts/sec at 32000000 counts per rev is 11.25 degs/sec,
@@ -881,11 +881,11 @@ namespace AlraDex.ElmoTester
                         // notification is raised once per distinct fault code. The stored code
                         // drops back to 0 once the fault clears, so the same fault appearing again
                         // is reported again.
-                        int mmctoolsFault = _elmo.GetInt("MF");
-                        if (mmctoolsFault != _lastKnownMotorFault)
+                        int motorFault = _elmo.GetInt("MF");
+                        if (motorFault != _lastKnownMotorFault)
                         {
-                            _lastKnownMotorFault = mmctoolsFault;
-                            string faultStr = string.Join(", " , ElmoDriveFault.GetDescriptions((uint)mmctoolsFault));
+                            _lastKnownMotorFault = motorFault;
+                            string faultStr = string.Join(", " , ElmoDriveFault.GetDescriptions((uint)motorFault));
                             PWLib.Notification.Error("MOTOR FAULT: " + faultStr);
                         }
                     }
@@ -1541,14 +1541,14 @@ namespace AlraDex.ElmoTester
         /// </summary>
         private void SetTSValueToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int currentQuestionableSetting;
+            int expectedTsValue;
             if (_isAltAxis) 
             {
-                currentQuestionableSetting = 100;
+                expectedTsValue = 100;
             }
             else
             {
-                currentQuestionableSetting = 101;
+                expectedTsValue = 101;
             }
 
             int currentValue;
@@ -1562,20 +1562,19 @@ namespace AlraDex.ElmoTester
                 return;
             }
             string axisStr = (_isAltAxis) ? "altitude" : "azimuth"; 
-            string strPrompt = $"Currently TS={currentValue}. For {axisStr} it should be {currentQuestionableSetting}. New value:";
+            string strPrompt = $"Currently TS={currentValue}. For {axisStr} it should be {expectedTsValue}. New value:";
 
             using PWLib.Forms.InputPromptDialog dlg = new PWLib.Forms.InputPromptDialog();
             dlg.PromptText = strPrompt;
             dlg.ValidateInt = true;
-            dlg.InputInt = currentQuestionableSetting;
+            dlg.InputInt = expectedTsValue;
             if (dlg.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
 
             // Any nonzero SO counts as the motor being on.
-            int isOn = _elmo.GetInt("SO");
-            bool turnMotorOn = (isOn != 0);
+            bool turnMotorOn = _elmo.GetInt("SO") != 0;
             if (turnMotorOn)
             {
                 _elmo.SetValue("MO", 0);
@@ -1608,8 +1607,7 @@ namespace AlraDex.ElmoTester
 
         private void checkDV3ErrorToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var frm = new Dv3ErrorTestForm(_elmo);
-            frm.Show();
+            new Dv3ErrorTestForm(_elmo).Show();
         }
 
 
@@ -1696,7 +1694,7 @@ namespace AlraDex.ElmoTester
         {
             // Only values of 1 ms or more are applied; anything lower leaves the timeout
             // unchanged.
-            int rawVal = PWLib.Forms.InputPromptDialog.GetSingleInput<int>("Timeout (msec):", _elmo.DefaultTimeoutMsec, 0 /* min value*/);
+            int rawVal = PWLib.Forms.InputPromptDialog.GetSingleInput<int>("Timeout (msec):", _elmo.DefaultTimeoutMsec, 0 /* on cancel */);
             if (rawVal < 1)
             {
                 return;
@@ -1779,14 +1777,12 @@ namespace AlraDex.ElmoTester
             int vel = MathUtil.RoundInt(velScaleFactor * numericJogVelocityDegsPerSec.DoubleValue / 360.0 * _axisCountsPerRev);
             int accel = MathUtil.RoundInt(numericJogAccelDegsPerSecSqr.DoubleValue / 360.0 * _axisCountsPerRev);
 
-            int jogVel = vel;
-
             _elmo.ClearRequests();
             // Must set ac as well as dc, when in Position Mode
             _elmo.AddRequest($"AC={accel}", ElmoRequest.ResponseType.NumberOnly);
             _elmo.AddRequest($"DC={accel}", ElmoRequest.ResponseType.NumberOnly);
             _elmo.AddRequest($"SD={accel}", ElmoRequest.ResponseType.NumberOnly);
-            _elmo.AddRequest($"JP={jogVel}", ElmoRequest.ResponseType.NumberOnly);
+            _elmo.AddRequest($"JP={vel}", ElmoRequest.ResponseType.NumberOnly);
             _elmo.AddRequest("BG", ElmoRequest.ResponseType.NumberOnly);
             try
             {
@@ -1810,7 +1806,7 @@ namespace AlraDex.ElmoTester
                 return;
             }
             _elmo.ClearRequests();
-            _elmo.AddRequest($"JP=0", ElmoRequest.ResponseType.NumberOnly);
+            _elmo.AddRequest("JP=0", ElmoRequest.ResponseType.NumberOnly);
             _elmo.AddRequest("BG", ElmoRequest.ResponseType.NumberOnly);
             try
             {
@@ -1928,8 +1924,7 @@ namespace AlraDex.ElmoTester
         {
             try
             {
-                int isOn = _elmo.GetInt("SO");
-                bool turnMotorOn = (isOn != 0);
+                bool turnMotorOn = _elmo.GetInt("SO") != 0;
                 if (turnMotorOn)
                 {
                     _elmo.SetValue("MO", 0);
