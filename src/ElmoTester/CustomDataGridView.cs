@@ -1,4 +1,3 @@
-using System.Xml.Serialization;
 using System.Windows.Forms;
 
 namespace AlraDex.ElmoTester
@@ -8,7 +7,7 @@ namespace AlraDex.ElmoTester
     /// </summary>
     class CustomDataGridView : DataGridView
     {
-        public CustomDataGridView() : base()
+        public CustomDataGridView()
         {
         }
     }

@@ -36,7 +36,7 @@ namespace AlraDex.ElmoTester {
 
 
             _spectrumForm = new SpectrumAnalyzerForm();
-            _spectrumForm.FormClosing += (sender2, e2) => GuiUtil.HideUnlessShuttingDown(sender2, e2);
+            _spectrumForm.FormClosing += GuiUtil.HideUnlessShuttingDown;
 
             UpDownAdjust.EnableUpDownNumberAdjustment(numericAutoIntervalMsec);
             UpDownAdjust.EnableUpDownNumberAdjustment(numericSamplingTimeMsec);
@@ -232,9 +232,9 @@ namespace AlraDex.ElmoTester {
         }
 
         private void UpdateY2Settings() {
-            bool scalesWillOverlap = checkBoxValue2OnY2.Checked;
-            _line2.IsY2Axis = scalesWillOverlap;
-            graphSamples.GraphPane.Y2Axis.IsVisible = scalesWillOverlap;
+            bool value2OnY2 = checkBoxValue2OnY2.Checked;
+            _line2.IsY2Axis = value2OnY2;
+            graphSamples.GraphPane.Y2Axis.IsVisible = value2OnY2;
         }
 
         private void AnalyzeSineWave() {
@@ -304,7 +304,7 @@ namespace AlraDex.ElmoTester {
             // The interval goes to the recorder in units of a tenth of the millisecond value, so 1
             // ms is sent as 10 and 0.5 ms as 5. The control allows one decimal place, down to 0.1
             // ms, which keeps the product whole before rounding.
-            int timeSamplingIntervalQuarterMsec = MathUtil.RoundInt(numericSamplingTimeMsec.DoubleValue * 10);
+            int timeSamplingIntervalTenthMsec = MathUtil.RoundInt(numericSamplingTimeMsec.DoubleValue * 10);
 
 
             int numSamples;
@@ -314,7 +314,7 @@ namespace AlraDex.ElmoTester {
                 MessageBox.Show("Invalid value for number of samples");
                 return;
             }
-            _recorder.BeginRecording(par1Num, par2Num, trigNum, timeSamplingIntervalQuarterMsec, numSamples);
+            _recorder.BeginRecording(par1Num, par2Num, trigNum, timeSamplingIntervalTenthMsec, numSamples);
         }
 
         private int TryGetNumSamples() {
@@ -414,8 +414,7 @@ namespace AlraDex.ElmoTester {
             for (int i = 0; i < numSamples; i++) {
                 // The value is amp·sin(2π·f·t) + dc, with t = i·interval/1000 seconds. At 1 ms and
                 // 100 Hz this gives 10 samples per period.
-                double val = (amp * Math.Sin(i *sampleIntervalMsec/1000.0 * freq * 2 * Math.PI)) + dcLevel;
-                rec.Values[i] = val;
+                rec.Values[i] = (amp * Math.Sin(i *sampleIntervalMsec/1000.0 * freq * 2 * Math.PI)) + dcLevel;
             }
             PlotRecordedData(rec, null);
         }
