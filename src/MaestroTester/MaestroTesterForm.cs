@@ -274,10 +274,10 @@ namespace AlraDex.MaestroTester
         private void Connect()
         {
             // Parse IP address
-            bool parseSucces;
+            bool parseSuccess;
             IPAddress ipAddressRemote;
-            parseSucces = IPAddress.TryParse(textBoxIP.Text, out ipAddressRemote);
-            if (!parseSucces)
+            parseSuccess = IPAddress.TryParse(textBoxIP.Text, out ipAddressRemote);
+            if (!parseSuccess)
             {
                 MessageBox.Show("Error parsing remote IP address");
                 return;
@@ -299,8 +299,8 @@ namespace AlraDex.MaestroTester
             }
             else
             {
-                parseSucces = IPAddress.TryParse(textBoxLocalIP.Text, out ipAddressLocal);
-                if (!parseSucces)
+                parseSuccess = IPAddress.TryParse(textBoxLocalIP.Text, out ipAddressLocal);
+                if (!parseSuccess)
                 {
                     MessageBox.Show("Error parsing local IP address");
                     return;
@@ -453,7 +453,7 @@ namespace AlraDex.MaestroTester
         /// </summary>
         private int DegsToCounts(int axis, double degs)
         {
-            return PWLib.Maths.MathUtil.RoundInt(((degs / 360.0) * _countsPerRev[axis]));
+            return PWLib.Maths.MathUtil.RoundInt(degs / 360.0 * _countsPerRev[axis]);
         }
 
         private void buttonDisconnect_Click(object sender, EventArgs e)
@@ -616,34 +616,34 @@ namespace AlraDex.MaestroTester
 
             s.Stop();
 
-            // The builder is a reference, so every dw call appends to this same one.
+            // The builder is a reference, so every AppendLine call appends to this same one.
             var st = new StringHelper();
             st.sb = new StringBuilder();
 
-            dw(string.Format("Pos: {0}", actualPosition), ref st);
-            dw(string.Format("User Units: {0}", userUnits), ref st);
-            dw(string.Format("Tracking error: {0}", trackError), ref st);
-            dw(string.Format("Vel: {0}", actualVelocity), ref st);
-            dw(string.Format("Torque: {0}", actualTorque), ref st);
-            dw(string.Format("Vel setting: {0}", SelectedAxis.Velocity), ref st);
-            dw(string.Format("Accel setting: {0}", SelectedAxis.Acceleration), ref st);
-            dw(string.Format("Decel setting: {0}", SelectedAxis.Deceleration), ref st);
-            dw(string.Format("Jerk setting: {0}", SelectedAxis.Jerk), ref st);
-            dw(string.Format("Direction setting: {0}", SelectedAxis.Direction), ref st);
-            dw(string.Format("Mode: {0}", axisMode), ref st);
-            dw(string.Format("Error code: {0}", axisError), ref st);
-            dw(string.Format("Emcy error: {0}", emrError), ref st);
-            dw(string.Format("Inputs: 0x{0:X8} (In1={1}, In2={2})", inputs, in1, in2), ref st);
-            dw(string.Format("Op mode: {0}", opMode), ref st);
-            dw(string.Format("Status register: {0}", statusReg), ref st);
-            dw(string.Format("MCS Limit register: {0}", mcsLimitReg), ref st);
-            dw(string.Format("End of motion reason: {0}", endOfMotionReason), ref st);
-            dw(string.Format("Axis error ID: {0}", axisErrorId), ref st);
-            dw(string.Format("Status word: 0x{0:X4}", statusWord), ref st);
-            dw(string.Format("State: 0x{0:X8}", stateCode), ref st);
-            dw("State: " + PWLib.EnumUtil.ToFlagString((MC_STATE_SINGLE)stateCode, ", "), ref st);
+            AppendLine(string.Format("Pos: {0}", actualPosition), ref st);
+            AppendLine(string.Format("User Units: {0}", userUnits), ref st);
+            AppendLine(string.Format("Tracking error: {0}", trackError), ref st);
+            AppendLine(string.Format("Vel: {0}", actualVelocity), ref st);
+            AppendLine(string.Format("Torque: {0}", actualTorque), ref st);
+            AppendLine(string.Format("Vel setting: {0}", SelectedAxis.Velocity), ref st);
+            AppendLine(string.Format("Accel setting: {0}", SelectedAxis.Acceleration), ref st);
+            AppendLine(string.Format("Decel setting: {0}", SelectedAxis.Deceleration), ref st);
+            AppendLine(string.Format("Jerk setting: {0}", SelectedAxis.Jerk), ref st);
+            AppendLine(string.Format("Direction setting: {0}", SelectedAxis.Direction), ref st);
+            AppendLine(string.Format("Mode: {0}", axisMode), ref st);
+            AppendLine(string.Format("Error code: {0}", axisError), ref st);
+            AppendLine(string.Format("Emcy error: {0}", emrError), ref st);
+            AppendLine(string.Format("Inputs: 0x{0:X8} (In1={1}, In2={2})", inputs, in1, in2), ref st);
+            AppendLine(string.Format("Op mode: {0}", opMode), ref st);
+            AppendLine(string.Format("Status register: {0}", statusReg), ref st);
+            AppendLine(string.Format("MCS Limit register: {0}", mcsLimitReg), ref st);
+            AppendLine(string.Format("End of motion reason: {0}", endOfMotionReason), ref st);
+            AppendLine(string.Format("Axis error ID: {0}", axisErrorId), ref st);
+            AppendLine(string.Format("Status word: 0x{0:X4}", statusWord), ref st);
+            AppendLine(string.Format("State: 0x{0:X8}", stateCode), ref st);
+            AppendLine("State: " + PWLib.EnumUtil.ToFlagString((MC_STATE_SINGLE)stateCode, ", "), ref st);
 
-            dw(string.Format("Read time: {0:0.0} ms", s.Elapsed.TotalMilliseconds), ref st);
+            AppendLine(string.Format("Read time: {0:0.0} ms", s.Elapsed.TotalMilliseconds), ref st);
 
             textBoxStatus.Text = st.sb.ToString();
         }
@@ -716,9 +716,7 @@ namespace AlraDex.MaestroTester
                 SelectedAxis.Jerk = scale * (double)numericJerk.Value;
             }
 
-            double absolutePosition = scale * (double)numericGotoPos.Value;
-
-            return absolutePosition;
+            return scale * (double)numericGotoPos.Value;
         }
 
         private void buttonStop_Click(object sender, EventArgs e)
@@ -844,13 +842,13 @@ namespace AlraDex.MaestroTester
                 int result = 0;
 
                 var s = Stopwatch.StartNew();
-                var benchmarkItterations = 1;
+                var benchmarkIterations = 1;
                 if (checkBoxBenchmarkElmoGet.Checked)
                 {
-                    benchmarkItterations = 100;
+                    benchmarkIterations = 100;
                 }
 
-                for (int i = 0; i < benchmarkItterations; i++)
+                for (int i = 0; i < benchmarkIterations; i++)
                 {
                     if (radioElmoSdo.Checked)
                     {
@@ -869,7 +867,7 @@ namespace AlraDex.MaestroTester
                 }
                 s.Stop();
 
-                Log(string.Format("Send: {0}, Result: {1}  ({2} ms for {3} loops)", sendString, result, s.Elapsed.TotalMilliseconds, benchmarkItterations));
+                Log(string.Format("Send: {0}, Result: {1}  ({2} ms for {3} loops)", sendString, result, s.Elapsed.TotalMilliseconds, benchmarkIterations));
             });
         }
 
@@ -883,7 +881,7 @@ namespace AlraDex.MaestroTester
 
         /// <summary>
         /// Asks for three axes only when a03 was found at connect time. In benchmark mode the call
-        /// repeats 100 times and only the last result is shown. totalMsec is the per-call average:
+        /// repeats 100 times and only the last result is shown. msecPerLoop is the per-call average:
         /// 100 loops in 850 ms gives 8.5 ms/loop. The sample time is taken after the loop ends.
         /// </summary>
         private void GetBulkStatus()
@@ -910,10 +908,10 @@ namespace AlraDex.MaestroTester
             s.Stop();
 
             var sampleTime = DateTime.Now;
-            double totalMsec = ((double)s.Elapsed.TotalMilliseconds / loopCount);
+            double msecPerLoop = s.Elapsed.TotalMilliseconds / loopCount;
             if (loopCount > 1)
             {
-                Log(string.Format("{0} loops in {1} ms ({2:0.0} ms/loop)", loopCount, s.Elapsed.TotalMilliseconds, totalMsec));
+                Log(string.Format("{0} loops in {1} ms ({2:0.0} ms/loop)", loopCount, s.Elapsed.TotalMilliseconds, msecPerLoop));
             }
 
             var dataSample = new DataSample();
@@ -932,7 +930,7 @@ namespace AlraDex.MaestroTester
                 int followingErrorCounts = axisStatus.FollowingErrorCounts;
                 // Arcsec is 3600 × degrees. 10 counts at 1048576 counts/rev is 0.003433 deg, or
                 // 12.36 arcsec.
-                double followingErrorArcec = 3600.0 * CountsToDegs(axisIndex, followingErrorCounts);
+                double followingErrorArcsec = 3600.0 * CountsToDegs(axisIndex, followingErrorCounts);
 
                 int velCounts = axisStatus.VelCountsPerSec;
                 double velDegs = CountsToDegs(axisIndex, velCounts);
@@ -952,12 +950,12 @@ namespace AlraDex.MaestroTester
                 dataSample.Axis[axisIndex].TargetVelCountsPerSec = targetVelCounts;
                 dataSample.Axis[axisIndex].RawTorque = torque;
                 dataSample.Axis[axisIndex].FollowingErrorCounts = followingErrorCounts;
-                dataSample.Axis[axisIndex].FollowingErrorArcsec = followingErrorArcec;
+                dataSample.Axis[axisIndex].FollowingErrorArcsec = followingErrorArcsec;
                 dataSample.Axis[axisIndex].Input1 = in1;
                 dataSample.Axis[axisIndex].Input2 = in2;
 
                 // This is the grid column for the axis, since column 0 holds the row names.
-                int dataGridRowIndex = axisIndex + 1;
+                int dataGridColumnIndex = axisIndex + 1;
                 string state = "Disabled";
                 Color stateColor = Color.LightGray;
                 if (axisStatus.IsMotorEnabled)
@@ -970,7 +968,7 @@ namespace AlraDex.MaestroTester
                     state = state + " (ERROR)";
                     stateColor = Color.Red;
                 }
-                SetDataGrid(rowMotorState, dataGridRowIndex, state, stateColor);
+                SetDataGrid(rowMotorState, dataGridColumnIndex, state, stateColor);
 
                 // Make the buttonEnable / buttonDisable show the current state of the active axis
                 if( (radioAzimuth.Checked     && axisIndex == 0) || 
@@ -995,31 +993,31 @@ namespace AlraDex.MaestroTester
                     }
                 }
 
-                SetDataGrid(rowPositionCounts, dataGridRowIndex, posCounts);
-                SetDataGrid(rowTargetPositionCounts, dataGridRowIndex, targetPosCounts);
-                SetDataGrid(rowPositionDegs, dataGridRowIndex, posDegs.ToString("0.00000"));
-                SetDataGrid(rowTargetPositionDegs, dataGridRowIndex, targetPosDegs.ToString("0.00000"));
-                SetDataGrid(rowHWPosition, dataGridRowIndex, "N/A");
-                SetDataGrid(rowFollowingErrorCounts, dataGridRowIndex, followingErrorCounts);
-                SetDataGrid(rowFollowingErrorArcsec, dataGridRowIndex, followingErrorArcec.ToString("0.000"));
-                SetDataGrid(rowVelocityCounts, dataGridRowIndex, velCounts);
-                SetDataGrid(rowVelocityDegs, dataGridRowIndex, velDegs.ToString("0.00000"));
-                SetDataGrid(rowTargetVelocityCounts, dataGridRowIndex, targetVelCounts);
-                SetDataGrid(rowTargetVelocityDegs, dataGridRowIndex, targetVelDegs.ToString("0.00000"));
-                SetDataGrid(rowTorque, dataGridRowIndex, torque);
-                SetDataGrid(rowAxisStatusRaw, dataGridRowIndex, axisStatus.AxisStatus);
-                SetDataGrid(rowAxisStatusStr, dataGridRowIndex, axisStatus.AxisStatusString);
-                SetDataGrid(rowInputs, dataGridRowIndex, PWLib.StringUtil.ToBinaryString(axisStatus.DigitalInputs, 0, 4));
+                SetDataGrid(rowPositionCounts, dataGridColumnIndex, posCounts);
+                SetDataGrid(rowTargetPositionCounts, dataGridColumnIndex, targetPosCounts);
+                SetDataGrid(rowPositionDegs, dataGridColumnIndex, posDegs.ToString("0.00000"));
+                SetDataGrid(rowTargetPositionDegs, dataGridColumnIndex, targetPosDegs.ToString("0.00000"));
+                SetDataGrid(rowHWPosition, dataGridColumnIndex, "N/A");
+                SetDataGrid(rowFollowingErrorCounts, dataGridColumnIndex, followingErrorCounts);
+                SetDataGrid(rowFollowingErrorArcsec, dataGridColumnIndex, followingErrorArcsec.ToString("0.000"));
+                SetDataGrid(rowVelocityCounts, dataGridColumnIndex, velCounts);
+                SetDataGrid(rowVelocityDegs, dataGridColumnIndex, velDegs.ToString("0.00000"));
+                SetDataGrid(rowTargetVelocityCounts, dataGridColumnIndex, targetVelCounts);
+                SetDataGrid(rowTargetVelocityDegs, dataGridColumnIndex, targetVelDegs.ToString("0.00000"));
+                SetDataGrid(rowTorque, dataGridColumnIndex, torque);
+                SetDataGrid(rowAxisStatusRaw, dataGridColumnIndex, axisStatus.AxisStatus);
+                SetDataGrid(rowAxisStatusStr, dataGridColumnIndex, axisStatus.AxisStatusString);
+                SetDataGrid(rowInputs, dataGridColumnIndex, PWLib.StringUtil.ToBinaryString(axisStatus.DigitalInputs, 0, 4));
                 string in1Str = in1 ? "HIGH" : "Low";
                 string in2Str = in2 ? "HIGH" : "Low";
                 string eStopStr = axisStatus.EmergencyStopPressed ? "PRESSED" : "Released";
                 var eStopColor = axisStatus.EmergencyStopPressed ? Color.Salmon : Color.Lime;
-                SetDataGrid(rowInput1, dataGridRowIndex, in1Str);
-                SetDataGrid(rowInput2, dataGridRowIndex, in2Str);
-                SetDataGrid(rowEStop, dataGridRowIndex, eStopStr, eStopColor);
-                SetDataGrid(rowOpMode, dataGridRowIndex, axisStatus.MotionMode);
-                SetDataGrid(rowStatusReg, dataGridRowIndex, PWLib.StringUtil.ToBinaryString(axisStatus.StatusRegister, 0, 4));
-                SetDataGrid(rowMcsLimit, dataGridRowIndex, axisStatus.McsLimitRegister);
+                SetDataGrid(rowInput1, dataGridColumnIndex, in1Str);
+                SetDataGrid(rowInput2, dataGridColumnIndex, in2Str);
+                SetDataGrid(rowEStop, dataGridColumnIndex, eStopStr, eStopColor);
+                SetDataGrid(rowOpMode, dataGridColumnIndex, axisStatus.MotionMode);
+                SetDataGrid(rowStatusReg, dataGridColumnIndex, PWLib.StringUtil.ToBinaryString(axisStatus.StatusRegister, 0, 4));
+                SetDataGrid(rowMcsLimit, dataGridColumnIndex, axisStatus.McsLimitRegister);
 
                 string emergencyStatus = axisStatus.LastEmergencyCode.ToString();
                 // The description is added only for a nonzero code. The row is then resized to fit
@@ -1028,19 +1026,19 @@ namespace AlraDex.MaestroTester
                 {
                     emergencyStatus += Environment.NewLine + axisStatus.EmergencyCodeDescription;
                 }
-                SetDataGrid(rowEmergencyCode, dataGridRowIndex, emergencyStatus);
+                SetDataGrid(rowEmergencyCode, dataGridColumnIndex, emergencyStatus);
                 dataGridStatus.AutoResizeRow(rowEmergencyCode);
-                SetDataGrid(rowControlWord, dataGridRowIndex, PWLib.StringUtil.ToBinaryString(axisStatus.ControlWord, 0, 4));
+                SetDataGrid(rowControlWord, dataGridColumnIndex, PWLib.StringUtil.ToBinaryString(axisStatus.ControlWord, 0, 4));
                 string statusWordDesc = PWLib.StringUtil.ToBinaryString(axisStatus.StatusWord, 0, 4);
                 statusWordDesc += Environment.NewLine + PWLib.EnumUtil.ToFlagString((PWLibMaestro.MaestroStatusWordFlags)axisStatus.StatusWord, Environment.NewLine);
-                SetDataGrid(rowStatusWord, dataGridRowIndex, statusWordDesc);
-                SetDataGrid(rowCommError, dataGridRowIndex, axisStatus.AxisCommError);
+                SetDataGrid(rowStatusWord, dataGridColumnIndex, statusWordDesc);
+                SetDataGrid(rowCommError, dataGridColumnIndex, axisStatus.AxisCommError);
             }
 
             // Shown once, in the azimuth column, because the time covers the whole bulk call.
-            SetDataGrid(rowCommLoopTime, 1, totalMsec);
+            SetDataGrid(rowCommLoopTime, 1, msecPerLoop);
 
-            dataSample.RoundTripMsec = totalMsec;
+            dataSample.RoundTripMsec = msecPerLoop;
             // The same sample feeds both forms, which exist from the constructor on even while
             // hidden.
             _graphForm.AddData(dataSample);
@@ -1188,10 +1186,10 @@ namespace AlraDex.MaestroTester
                 convertUnitsScale = 1.0 / convertUnitsScale;
             }
 
-            foreach (NumericUpDown updateTextBox in new NumericUpDown[] { numericAcceleration, numericDeceleration, numericGotoPos, numericVelocity, numericJerk })
+            foreach (NumericUpDown numeric in new NumericUpDown[] { numericAcceleration, numericDeceleration, numericGotoPos, numericVelocity, numericJerk })
             {
-                updateTextBox.DecimalPlaces = decimalPlaces;
-                updateTextBox.Value = (decimal)(convertUnitsScale * (double)updateTextBox.Value);
+                numeric.DecimalPlaces = decimalPlaces;
+                numeric.Value = (decimal)(convertUnitsScale * (double)numeric.Value);
             }
         }
 
@@ -1218,7 +1216,7 @@ namespace AlraDex.MaestroTester
         {
             ReportOnError(() =>
             {
-                uint cycleTime = MMCConnection.ReadGlobalBoolParameter(_maestroHandle, ElmoMotionControl.GMAS.EASComponents.MMCLibDotNET.MMC_BOOLEAN_PARAMETER_LIST_ENUM.MMC_SYNCP_CYCLE_TIME, 0, (byte)MMC_CONNECTION_ACCESS_ENUM.MMC_OWNER);
+                uint cycleTime = MMCConnection.ReadGlobalBoolParameter(_maestroHandle, MMC_BOOLEAN_PARAMETER_LIST_ENUM.MMC_SYNCP_CYCLE_TIME, 0, (byte)MMC_CONNECTION_ACCESS_ENUM.MMC_OWNER);
                 Log("Cycle time: " + cycleTime.ToString());
             });
         }
@@ -1271,7 +1269,7 @@ namespace AlraDex.MaestroTester
         }
         #endregion
 
-        private static void dw(string text, ref StringHelper helper)
+        private static void AppendLine(string text, ref StringHelper helper)
         {
             helper.sb.AppendLine(text);
         }
