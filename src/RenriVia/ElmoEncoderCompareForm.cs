@@ -196,7 +196,7 @@ namespace AlraDex.RenriVia
             {
                 // X is the Elmo angle and Y is the offset-corrected delta, so the plot shows error
                 // against position.
-                _line.AddPoint(posElmo.Degs, (posElmo - posEfa).TotalArcsec);
+                _line.AddPoint(posElmo.Degs, deltaArcsec);
                 graph.AxisChange();
                 graph.Invalidate();
             }

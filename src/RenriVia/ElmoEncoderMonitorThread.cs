@@ -21,11 +21,10 @@ namespace AlraDex.RenriVia {
                 _elmo = null;
                 throw;
             }
-            var thr = new Thread(this.MainLoopCatch);
+            _elmoThread = new Thread(this.MainLoopCatch);
             // Background, so it never keeps the process alive on exit.
-            thr.IsBackground = true;
-            _elmoThread = thr;
-            thr.Start();
+            _elmoThread.IsBackground = true;
+            _elmoThread.Start();
         }
 
         public void Disconnect() {
