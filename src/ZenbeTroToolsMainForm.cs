@@ -1,5 +1,3 @@
-#define LOG_FORM_FROM_ELBOW_REGION
-
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -130,8 +128,6 @@ namespace AlraDex
         }
 
 
-  #region Elbow room
-#if LOG_FORM_FROM_ELBOW_REGION
         private void buttonShowLogWindow_Click(object sender, EventArgs e)
         {
             LogUtil.UseAccurateLocalTime();
@@ -142,13 +138,10 @@ namespace AlraDex
         private void buttonEnableLogging_Click(object sender, EventArgs e)
         {
             LogUtil.UseAccurateLocalTime();
-            string fileName3 = LogUtil.LogEverythingToFile("AlraDex.log");
-            var logFilePath = fileName3;
-            MessageBox.Show("Logging everything to " + fileName3);
+            string logFilePath = LogUtil.LogEverythingToFile("AlraDex.log");
+            MessageBox.Show("Logging everything to " + logFilePath);
             ProcessUtils.ShowExplorerWindowAndSelect(logFilePath);
         }
-#endif
-  #endregion
 
 
         private void buttonStartSerialLineListener_Click(object sender, EventArgs e)
